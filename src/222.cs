@@ -1,0 +1,185 @@
+using System; // 添加这一行引入System命名空间
+using System.Diagnostics;
+
+namespace 破解会让电脑无限重启
+{
+    internal sealed class ShortValue : NodeHeader
+    {
+        private short _value;
+
+        public short GetValue()
+        {
+            return _value;
+        }
+
+        public void SetValue(short value)
+        {
+            _value = value;
+        }
+
+        public override object Value
+        {
+            get
+            {
+                return GetValue();
+            }
+            set
+            {
+                if (value is int)
+                {
+                    SetValue((short)(int)value);
+                }
+                else if (value is long)
+                {
+                    SetValue((short)(long)value);
+                }
+                else if (value is ushort)
+                {
+                    SetValue((short)(ushort)value);
+                }
+                else if (value is uint)
+                {
+                    SetValue((short)(uint)value);
+                }
+                else if (value is ulong)
+                {
+                    SetValue((short)(ulong)value);
+                }
+                else if (value is float)
+                {
+                    SetValue((short)(float)value);
+                }
+                else if (value is double)
+                {
+                    SetValue((short)(double)value);
+                }
+                else
+                {
+                    SetValue(Convert.ToInt16(value));
+                }
+            }
+        }
+
+        public override NodeHeader Clone()
+        {
+            ShortValue copy = new ShortValue();
+            copy.SetValue(_value);
+            copy.dmg(dmf());
+            return copy;
+        }
+
+        public override NodeHeader Assign(NodeHeader source)
+        {
+            dmg(source.dmf());
+
+            switch (source.dme())
+            {
+                case 15:
+                    SetValue(Convert.ToByte(((BoolValue)source).GetBool()));
+                    break;
+                case 12:
+                    SetValue(((ByteValue)source).GetByte());
+                    break;
+                case 17:
+                    SetValue(((SByteValue)source).GetSByteValue());
+                    break;
+                case 26:
+                    SetValue(((ShortValue)source).GetValue());
+                    break;
+                case 1:
+                    SetValue((short)((CharValue)source).ctq());
+                    break;
+                case 13:
+                    SetValue((short)((UIntValue)source).dfk());
+                    break;
+                case 19:
+                    SetValue(Convert.ToInt16((object)((ObjectValue)source).dfh()));
+                    break;
+                case 16:
+                    SetValue((short)((LongValue)source).ded());
+                    break;
+                case 3:
+                    SetValue((short)((global::SByteValue)source).dni());
+                    break;
+                case 14:
+                    SetValue((short)((FloatValue)source).cve());
+                    break;
+                case 8:
+                    SetValue((short)((global::BoolValue)source).cvn());
+                    break;
+                case 22:
+                    SetValue((short)((DoubleValue)source).dea());
+                    break;
+                case 0:
+                    SetValue((short)(int)(IntPtr)((IntPtrValue)source).csw());
+                    break;
+                case 7:
+                    SetValue(Convert.ToInt16(((UlongValue)source).ctc()));
+                    break;
+                default:
+                    throw new ArgumentOutOfRangeException();
+            }
+            return this;
+        }
+    }
+
+    internal sealed class StringValue : NodeHeader
+    {
+        private string _text;
+
+        public string GetText()
+        {
+            return _text;
+        }
+
+        public void SetText(string text)
+        {
+            _text = text;
+        }
+
+        public override object Value
+        {
+            get
+            {
+                return GetText();
+            }
+            set
+            {
+                SetText((string)value);
+            }
+        }
+
+        public override NodeHeader Assign(NodeHeader source)
+        {
+            dmg(source.dmf());
+            switch (source.dme())
+            {
+                case 7:
+                    SetText((string)((UlongValue)source).ctc());
+                    break;
+                case 10:
+                    SetText(((StringValue)source).GetText());
+                    break;
+                default:
+                    throw new ArgumentOutOfRangeException();
+            }
+            return this;
+        }
+
+        public override NodeHeader Clone()
+        {
+            StringValue copy = new StringValue();
+            copy.SetText(_text);
+            copy.dmg(dmf());
+            return copy;
+        }
+    }
+
+    internal sealed class DebugLog
+    {
+        [Conditional("DEBUG")]
+        public static void LogDebug(string message)
+        {
+        }
+    }
+}
