@@ -60,6 +60,11 @@ namespace 破解会让电脑无限重启
             }
         }
 
+        public override int dme()
+        {
+            return 26;
+        }
+
         public override NodeHeader Clone()
         {
             ShortValue copy = new ShortValue();
@@ -147,6 +152,11 @@ namespace 破解会让电脑无限重启
             {
                 SetText((string)value);
             }
+        }
+
+        public override int dme()
+        {
+            return 10;
         }
 
         public override NodeHeader Assign(NodeHeader source)

@@ -112,6 +112,33 @@ internal sealed class AsioDriverHost
     }
 
     /// <summary>
+    /// Creates buffers for every driver channel, inputs first, so the offsets can reach any of them;
+    /// the counts say how many go to the handler. Returns the buffer size in samples.
+    /// </summary>
+    public int CreateBuffers(int outputChannels, int inputChannels)
+    {
+        outputChannelCount = outputChannels;
+        inputChannelCount = inputChannels;
+        channels = new DriverChannel[driverInfo.jdy + driverInfo.jdz];
+        for (int i = 0; i < driverInfo.jdy; i++)
+        {
+            channels[i] = new DriverChannel(true, i);
+        }
+
+        for (int i = 0; i < driverInfo.jdz; i++)
+        {
+            channels[driverInfo.jdy + i] = new DriverChannel(false, i);
+        }
+
+        inputBuffers = new nint[inputChannels];
+        outputBuffers = new nint[outputChannels];
+        bufferSize = driverInfo.jee;
+        asioDriver.CreateBuffers(channels, bufferSize, callbacks);
+        outputReadySupported = asioDriver.guj() == AsioError.ASE_OK;
+        return bufferSize;
+    }
+
+    /// <summary>
     /// Offsets are checked against the channel counts in use when this is called. With
     /// outputChannelCount 2 and jdz 8, the output offset may be 0 to 6. A rejected offset leaves
     /// the previous value in place.

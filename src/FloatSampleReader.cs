@@ -12,11 +12,11 @@ internal sealed class FloatSampleReader : SampleProvider
 
 	public bool IsMonoFloat(WaveFormat format)
 	{
-		if (format.ppx() != FormatTag.IeeeFloat)
+		if (format.GetEncoding() != FormatTag.IeeeFloat)
 		{
 			return false;
 		}
-		return format.ppy() == 1;
+		return format.GetChannels() == 1;
 	}
 
 	/// <summary>
@@ -26,7 +26,7 @@ internal sealed class FloatSampleReader : SampleProvider
 	public void Fill(SourceStream2 wave, int numberOfChannels)
 	{
 		int num = numberOfChannels * 4;
-		buffer = ArrayUtil.gin(buffer, num);
+		buffer = ArrayUtil.EnsureCapacity(buffer, num);
 		sampleBuffer = new SampleBuffer(buffer);
 		samplesAvailable = wave.Read(buffer, 0, num) / 4;
 		position = 0;

@@ -12,7 +12,7 @@ internal sealed class FloatWaveProvider : SourceStream2
 
 	public FloatWaveProvider(SampleProvider2 dataProvider)
 	{
-		if (dataProvider.cgegs9W84ns().ppx() != FormatTag.IeeeFloat)
+		if (dataProvider.GetWaveFormat().GetEncoding() != FormatTag.IeeeFloat)
 		{
 			throw new ArgumentException(StringDecryptor.GetString(217908592));
 		}
@@ -25,12 +25,12 @@ internal sealed class FloatWaveProvider : SourceStream2
 		// bytes. A remainder below 4 bytes is dropped.
 		int num = count / 4;
 		SampleBuffer sampleBuffer = new SampleBuffer(buffer);
-		return sampleProvider.gq3rhjRxByPYZHve(sampleBuffer.kdq(), offset / 4, num) * 4;
+		return sampleProvider.ReadSamples(sampleBuffer.kdq(), offset / 4, num) * 4;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public WaveFormat cgegs9W84ns()
+	public WaveFormat GetWaveFormat()
 	{
-		return sampleProvider.cgegs9W84ns();
+		return sampleProvider.GetWaveFormat();
 	}
 }

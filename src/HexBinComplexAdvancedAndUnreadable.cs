@@ -736,8 +736,8 @@ namespace 破解会让电脑无限重启
 		public static TimeSpan GetDuration(this AudioStream stream)
 		{
 			long length = stream.edl();
-			int channels = stream.edm().ppy();
-			return TimeSpan.FromMilliseconds(length / (channels * stream.edm().pqc() / 8) * 1000d / stream.edm().ppz());
+			int channels = stream.edm().GetChannels();
+			return TimeSpan.FromMilliseconds(length / (channels * stream.edm().GetBitsPerSample() / 8) * 1000d / stream.edm().GetSampleRate());
 		}
 	}
 

@@ -174,7 +174,7 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
                 nql(JsonToken.StartConstructor, ((JsonConstructor)(object)node).rgq);
                 return;
             case JsonType.Property:
-                nql(JsonToken.PropertyName, ((ElementNode)(object)node).qpn());
+                nql(JsonToken.PropertyName, ((ElementNode)(object)node).GetName());
                 return;
             case JsonType.Comment:
                 nql(JsonToken.Comment, ((JsonLiteral)node).Value);
@@ -303,7 +303,7 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
     [SpecialName]
     public override string Path()
     {
-        string text = base.rkm;
+        string text = base.Path();
         if (initialPath == null)
         {
             initialPath = root.lpf();

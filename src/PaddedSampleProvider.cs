@@ -37,15 +37,15 @@ internal sealed class PaddedSampleProvider : SampleProvider2
     private int ToSamples(TimeSpan duration)
     {
         double totalSeconds = duration.TotalSeconds;
-        int frames = (int)(totalSeconds * cgegs9W84ns().ppz());
-        return frames * cgegs9W84ns().ppy();
+        int frames = (int)(totalSeconds * GetWaveFormat().GetSampleRate());
+        return frames * GetWaveFormat().GetChannels();
     }
 
     private TimeSpan ToDuration(int samples)
     {
         // Integer division drops any partial frame before converting to seconds.
-        double frames = samples / cgegs9W84ns().ppy();
-        return TimeSpan.FromSeconds(frames / cgegs9W84ns().ppz());
+        double frames = samples / GetWaveFormat().GetChannels();
+        return TimeSpan.FromSeconds(frames / GetWaveFormat().GetSampleRate());
     }
 
     public int GetLeadingSamples()
@@ -62,7 +62,7 @@ internal sealed class PaddedSampleProvider : SampleProvider2
         }
 
         // Counts must be whole frames, that is, a multiple of the channel count.
-        if (samples % cgegs9W84ns().ppy() != 0)
+        if (samples % GetWaveFormat().GetChannels() != 0)
         {
             throw new ArgumentException(StringDecryptor.GetString(217914136));
         }
@@ -92,7 +92,7 @@ internal sealed class PaddedSampleProvider : SampleProvider2
             throw new InvalidOperationException(StringDecryptor.GetString(217914201));
         }
 
-        if (samples % cgegs9W84ns().ppy() != 0)
+        if (samples % GetWaveFormat().GetChannels() != 0)
         {
             throw new ArgumentException(StringDecryptor.GetString(217914278));
         }
@@ -122,7 +122,7 @@ internal sealed class PaddedSampleProvider : SampleProvider2
             throw new InvalidOperationException(StringDecryptor.GetString(217914342));
         }
 
-        if (samples % cgegs9W84ns().ppy() != 0)
+        if (samples % GetWaveFormat().GetChannels() != 0)
         {
             throw new ArgumentException(StringDecryptor.GetString(217913911));
         }
@@ -152,7 +152,7 @@ internal sealed class PaddedSampleProvider : SampleProvider2
             throw new InvalidOperationException(StringDecryptor.GetString(217913979));
         }
 
-        if (samples % cgegs9W84ns().ppy() != 0)
+        if (samples % GetWaveFormat().GetChannels() != 0)
         {
             throw new ArgumentException(StringDecryptor.GetString(217913929));
         }
@@ -171,12 +171,12 @@ internal sealed class PaddedSampleProvider : SampleProvider2
     }
 
     [SpecialName]
-    public WaveFormat cgegs9W84ns()
+    public WaveFormat GetWaveFormat()
     {
-        return source.cgegs9W84ns();
+        return source.GetWaveFormat();
     }
 
-    public int Read(float[] buffer, int offset, int count)
+    public int ReadSamples(float[] buffer, int offset, int count)
     {
         int samplesWritten = 0;
         // The first Read moves past phase 0, which locks the count setters.
@@ -209,12 +209,12 @@ internal sealed class PaddedSampleProvider : SampleProvider2
                 // The scratch buffer holds one second of audio (rate × channels), so the skip runs
                 // in chunks no larger than that. The whole skip happens inside a single Read. A
                 // source that runs dry ends the skip early.
-                float[] discard = new float[cgegs9W84ns().ppz() * cgegs9W84ns().ppy()];
+                float[] discard = new float[GetWaveFormat().GetSampleRate() * GetWaveFormat().GetChannels()];
                 int skipped = 0;
                 while (skipped < GetDataSamples())
                 {
                     int toSkip = Math.Min(GetDataSamples() - skipped, discard.Length);
-                    int read = source.Read(discard, 0, toSkip);
+                    int read = source.ReadSamples(discard, 0, toSkip);
                     if (read == 0)
                     {
                         break;
@@ -237,7 +237,7 @@ internal sealed class PaddedSampleProvider : SampleProvider2
                 toRead = Math.Min(toRead, readLimitSamples - position);
             }
 
-            int read = source.Read(buffer, offset + samplesWritten, toRead);
+            int read = source.ReadSamples(buffer, offset + samplesWritten, toRead);
             position += read;
             samplesWritten += read;
             // A short read means the source is exhausted, so padding starts straight away.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using 破解会让电脑无限重启;
 
 internal sealed class SampleMixer : SampleProvider2
 {

@@ -1,0 +1,7 @@
+using System;
+
+namespace 破解会让电脑无限重启;
+
+internal abstract class ActivationInfo : Attribute
+{
+}

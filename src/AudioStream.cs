@@ -1,0 +1,8 @@
+namespace 破解会让电脑无限重启;
+
+internal abstract class AudioStream
+{
+	public abstract long edl();
+
+	public abstract WaveFormat edm();
+}

@@ -1,0 +1,28 @@
+namespace 破解会让电脑无限重启;
+
+internal sealed class CharValue : NodeHeader
+{
+    private char _value;
+
+    public override object Value
+    {
+        get
+        {
+            return _value;
+        }
+        set
+        {
+            _value = (char)value;
+        }
+    }
+
+    public override int dme()
+    {
+        return 1;
+    }
+
+    public char ctq()
+    {
+        return _value;
+    }
+}

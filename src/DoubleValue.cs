@@ -1,0 +1,28 @@
+namespace 破解会让电脑无限重启;
+
+internal sealed class DoubleValue : NodeHeader
+{
+    private double _value;
+
+    public override object Value
+    {
+        get
+        {
+            return _value;
+        }
+        set
+        {
+            _value = (double)value;
+        }
+    }
+
+    public override int dme()
+    {
+        return 22;
+    }
+
+    public double dea()
+    {
+        return _value;
+    }
+}

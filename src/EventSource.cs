@@ -1,0 +1,55 @@
+using System;
+
+namespace 破解会让电脑无限重启;
+
+/// <summary>
+/// One serialization failure: kbp() the error, kbn() whether it was traced, kbt() whether a
+/// handler marked it handled.
+/// </summary>
+internal sealed class EventSource
+{
+    private readonly object currentObject;
+
+    private readonly object member;
+
+    private readonly string path;
+
+    private readonly Exception error;
+
+    private bool traced;
+
+    private bool handled;
+
+    public EventSource(object currentObject, object member, string path, Exception error)
+    {
+        this.currentObject = currentObject;
+        this.member = member;
+        this.path = path;
+        this.error = error;
+    }
+
+    public Exception kbp()
+    {
+        return error;
+    }
+
+    public bool kbn()
+    {
+        return traced;
+    }
+
+    public void kbo(bool value)
+    {
+        traced = value;
+    }
+
+    public bool kbt()
+    {
+        return handled;
+    }
+
+    public void SetHandled(bool value)
+    {
+        handled = value;
+    }
+}

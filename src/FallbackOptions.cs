@@ -1,0 +1,11 @@
+namespace 破解会让电脑无限重启;
+
+internal sealed class FallbackOptions
+{
+    public Severity? Severity;
+
+    public Severity? msv()
+    {
+        return Severity;
+    }
+}

@@ -1,0 +1,6 @@
+namespace 破解会让电脑无限重启;
+
+internal interface INativeBlockHandler
+{
+	void Handle(nint lParam);
+}

@@ -1,0 +1,10 @@
+namespace 破解会让电脑无限重启;
+
+internal interface ISequenceEnumerator<T>
+{
+    bool krd();
+
+    T kre();
+
+    void ngr();
+}

@@ -1,0 +1,18 @@
+namespace 破解会让电脑无限重启;
+
+internal static class LogFormatter
+{
+    /// <summary>
+    /// Appends the path, then the line and position when lineInfo knows them.
+    /// </summary>
+    public static string qrf(IJsonReader lineInfo, string path, string message)
+    {
+        string text = string.Concat(message, " Path: ", path);
+        if (lineInfo != null && lineInfo.krg())
+        {
+            text = string.Concat(text, ", line ", lineInfo.krh().ToString(), ", position ", lineInfo.kri().ToString());
+        }
+
+        return string.Concat(text, ".");
+    }
+}

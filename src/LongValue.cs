@@ -1,0 +1,28 @@
+namespace 破解会让电脑无限重启;
+
+internal sealed class LongValue : NodeHeader
+{
+    private long _value;
+
+    public override object Value
+    {
+        get
+        {
+            return _value;
+        }
+        set
+        {
+            _value = (long)value;
+        }
+    }
+
+    public override int dme()
+    {
+        return 16;
+    }
+
+    public long ded()
+    {
+        return _value;
+    }
+}

@@ -1,0 +1,6 @@
+namespace 破解会让电脑无限重启;
+
+internal enum NativeResult
+{
+	Success = 0
+}

@@ -1,0 +1,33 @@
+using System;
+
+namespace 破解会让电脑无限重启;
+
+internal abstract class NodeHeader
+{
+    private string _attribute;
+
+    public abstract object Value { get; set; }
+
+    /// <summary>Type code that Assign switches on.</summary>
+    public abstract int dme();
+
+    public string dmf()
+    {
+        return _attribute;
+    }
+
+    public void dmg(string attribute)
+    {
+        _attribute = attribute;
+    }
+
+    public virtual NodeHeader Clone()
+    {
+        return (NodeHeader)MemberwiseClone();
+    }
+
+    public virtual NodeHeader Assign(NodeHeader source)
+    {
+        throw new NotSupportedException();
+    }
+}

@@ -1,0 +1,28 @@
+namespace 破解会让电脑无限重启;
+
+internal sealed class ObjectValue : NodeHeader
+{
+    private object _value;
+
+    public override object Value
+    {
+        get
+        {
+            return _value;
+        }
+        set
+        {
+            _value = value;
+        }
+    }
+
+    public override int dme()
+    {
+        return 19;
+    }
+
+    public object dfh()
+    {
+        return _value;
+    }
+}

@@ -1,0 +1,11 @@
+namespace 破解会让电脑无限重启;
+
+internal sealed class RequestOptions
+{
+    public Severity? Severity;
+
+    public Severity? mpj()
+    {
+        return Severity;
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace 破解会让电脑无限重启;
+
+internal sealed class ResultSink
+{
+	public event Action<ResultHandle> ResultReceived;
+
+	public void kqt(ResultHandle result)
+	{
+		ResultReceived?.Invoke(result);
+	}
+}

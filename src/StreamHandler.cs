@@ -1,0 +1,4 @@
+namespace 破解会让电脑无限重启;
+
+internal interface StreamHandler<T> {
+}

@@ -1,0 +1,28 @@
+namespace 破解会让电脑无限重启;
+
+internal sealed class UIntValue : NodeHeader
+{
+    private uint _value;
+
+    public override object Value
+    {
+        get
+        {
+            return _value;
+        }
+        set
+        {
+            _value = (uint)value;
+        }
+    }
+
+    public override int dme()
+    {
+        return 13;
+    }
+
+    public uint dfk()
+    {
+        return _value;
+    }
+}

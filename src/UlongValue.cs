@@ -1,0 +1,28 @@
+namespace 破解会让电脑无限重启;
+
+internal sealed class UlongValue : NodeHeader
+{
+    private object _value;
+
+    public override object Value
+    {
+        get
+        {
+            return _value;
+        }
+        set
+        {
+            _value = value;
+        }
+    }
+
+    public override int dme()
+    {
+        return 7;
+    }
+
+    public object ctc()
+    {
+        return _value;
+    }
+}

@@ -1,0 +1,36 @@
+namespace 破解会让电脑无限重启;
+
+internal static class art
+{
+    /// <summary>
+    /// The sequence that StringDecryptor folds into its seed. Its values belong to the hidden
+    /// machinery, so it yields none.
+    /// </summary>
+    internal sealed class SequenceSource : ISequence<int>, ISequenceEnumerator<int>
+    {
+        public int nhq;
+
+        public SequenceSource(int state)
+        {
+        }
+
+        public ISequenceEnumerator<int> GetEnumerator()
+        {
+            return this;
+        }
+
+        public bool krd()
+        {
+            return false;
+        }
+
+        public int kre()
+        {
+            return nhq;
+        }
+
+        public void ngr()
+        {
+        }
+    }
+}

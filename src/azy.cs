@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+namespace 破解会让电脑无限重启;
+
+internal interface azy<T> : IEnumerable<T>
+{
+}

@@ -1,0 +1,28 @@
+using 破解会让电脑无限重启;
+
+internal sealed class SByteValue : NodeHeader
+{
+    private int _value;
+
+    public override object Value
+    {
+        get
+        {
+            return _value;
+        }
+        set
+        {
+            _value = (int)value;
+        }
+    }
+
+    public override int dme()
+    {
+        return 3;
+    }
+
+    public int dni()
+    {
+        return _value;
+    }
+}

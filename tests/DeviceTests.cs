@@ -1,0 +1,142 @@
+using System.IO;
+using System.Runtime.InteropServices;
+using Xunit;
+
+namespace 破解会让电脑无限重启;
+
+public class DeviceTests
+{
+	private sealed class FakeCompressor : yx
+	{
+		public azu Values;
+		public int Result;
+
+		public int dzx(ref azu values)
+		{
+			Values = values;
+			return Result;
+		}
+
+		public int dzy(out azu values)
+		{
+			values = Values;
+			return 0;
+		}
+	}
+
+	private static NativeMethods2.asx Control(int id, int min, int max)
+	{
+		NativeMethods2.asx control = new NativeMethods2.asx { ControlId = id };
+		control.nno.nll = min;
+		control.nno.nlm = max;
+		return control;
+	}
+
+	private static void SetNative(int id, int value)
+	{
+		nint buffer = Marshal.AllocHGlobal(sizeof(int));
+		Marshal.WriteInt32(buffer, value);
+		NativeMethods2.asu details = new NativeMethods2.asu
+		{
+			StructSize = Marshal.SizeOf<NativeMethods2.asu>(),
+			ControlId = id,
+			Channels = 1,
+			DetailsSize = sizeof(int),
+			nmz = buffer
+		};
+		Assert.Equal(NativeResult.Success, NativeMethods2.nlk(0, ref details, default));
+		Marshal.FreeHGlobal(buffer);
+	}
+
+	[Fact]
+	public void GetPercentPlacesTheHeldValueWithinMinMax()
+	{
+		SetNative(101, 150);
+		NativeRangeValue value = new NativeRangeValue(Control(101, 100, 300), 0, default, 1);
+		Assert.Equal(25d, value.GetPercent());
+	}
+
+	[Fact]
+	public void ValueReadsBackWhatItsSetterWrote()
+	{
+		SetNative(102, 10);
+		NativeRangeValue value = new NativeRangeValue(Control(102, 0, 100), 0, default, 1);
+		Assert.Equal(10, value.Value);
+		// The setter's native call runs before its hidden string is read.
+		Assert.ThrowsAny<System.Exception>(() => value.Value = 77);
+		Assert.Equal(77, value.Value);
+		Assert.Throws<NativeException>(() => new NativeRangeValue(Control(103, 0, 100), 0, default, 1));
+	}
+
+	[Fact]
+	public void ParameterBlockClampsEachParameterAndKeepsTheOthers()
+	{
+		azu expected = new azu { pqe = 1f, pqf = 2f, pqg = 300f, pqh = -4f, pqi = 5f, pqj = 0.5f };
+		FakeCompressor fake = new FakeCompressor { Values = expected };
+		DeviceController.ParameterBlock block = new DeviceController.ParameterBlock(fake);
+
+		block.SetGain(100f);
+		expected.pqe = 60f;
+		Assert.Equal(expected, fake.Values);
+		block.SetFrequency(0f);
+		expected.pqf = 0.01f;
+		Assert.Equal(expected, fake.Values);
+		block.SetCutoff(10f);
+		expected.pqg = 50f;
+		Assert.Equal(expected, fake.Values);
+		block.SetOffset(5f);
+		expected.pqh = 0f;
+		Assert.Equal(expected, fake.Values);
+		block.SetPercent(1000f);
+		expected.pqi = 100f;
+		Assert.Equal(expected, fake.Values);
+		block.SetDepth(-1f);
+		expected.pqj = 0f;
+		Assert.Equal(expected, fake.Values);
+		block.SetGain(-100f);
+		Assert.Equal(-60f, block.GetGain());
+
+		fake.Result = unchecked((int)0x80004005);
+		Assert.Throws<COMException>(() => block.SetDepth(1f));
+	}
+
+	[Fact]
+	public void CallbackAdapterHandsTheResultToTheSink()
+	{
+		ResultSink sink = new ResultSink();
+		ResultHandle received = null;
+		sink.ResultReceived += result => received = result;
+		ResultHandle handle = new ResultHandle();
+		Assert.Equal(0, new CallbackAdapter(sink).HandleResult(handle));
+		Assert.Same(handle, received);
+	}
+
+	[Fact]
+	public void PairSerializerRoundTripsAndRecordsWhatItRead()
+	{
+		PairSerializer serializer = new PairSerializer();
+		ShortPair first = new ShortPair();
+		first.SetFirstValue(-2);
+		first.SetSecondValue(300);
+		ShortPair second = new ShortPair();
+		second.SetFirstValue(short.MaxValue);
+		second.SetSecondValue(short.MinValue);
+		MemoryStream stream = new MemoryStream();
+		BinaryWriter writer = new BinaryWriter(stream);
+		serializer.Serialize(writer, first);
+		serializer.Serialize(writer, second);
+		writer.Flush();
+		Assert.Equal(2 * serializer.ElementSize(), stream.Length);
+		Assert.Empty(serializer.iuc);
+
+		stream.Position = 0;
+		BinaryReader reader = new BinaryReader(stream);
+		ShortPair read1 = serializer.Deserialize(reader);
+		ShortPair read2 = serializer.Deserialize(reader);
+		Assert.Equal((short)-2, read1.GetFirstValue());
+		Assert.Equal((short)300, read1.GetSecondValue());
+		Assert.Equal(short.MaxValue, read2.GetFirstValue());
+		Assert.Equal(short.MinValue, read2.GetSecondValue());
+		Assert.Equal(new[] { read1, read2 }, serializer.iuc);
+	}
+}
