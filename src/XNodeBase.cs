@@ -8,18 +8,18 @@ namespace 破解会让电脑无限重启;
 /// </summary>
 internal abstract class XNodeBase
 {
-    private readonly XObject xmlObject;
+	private readonly XObject xmlObject;
 
-    protected XNodeBase(XObject xmlObject)
-    {
-        this.xmlObject = xmlObject;
-    }
+	protected XNodeBase(XObject xmlObject)
+	{
+		this.xmlObject = xmlObject;
+	}
 
-    public virtual XmlNodeType NodeType
-    {
-        get
-        {
-            return xmlObject != null ? xmlObject.NodeType : XmlNodeType.None;
-        }
-    }
+	public virtual XmlNodeType NodeType
+	{
+		get
+		{
+			return xmlObject != null ? xmlObject.NodeType : XmlNodeType.None;
+		}
+	}
 }
