@@ -532,6 +532,7 @@ namespace 破解会让电脑无限重启
             if (_rtb != null)
             {
                 _rtb.TextChanged -= RtbTextChanged;
+                _rtb.RemoveHandler(ScrollViewer.ScrollChangedEvent, new ScrollChangedEventHandler(RtbScrollChanged));
             }
         }
 

@@ -258,8 +258,11 @@ namespace 破解会让电脑无限重启 {
                 state.nly = value;
                 fbw.nmz = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf<NativeMethods2.asr>(state));
                 System.Runtime.InteropServices.Marshal.StructureToPtr<NativeMethods2.asr>(state, fbw.nmz, false);
-                NativeException.pci(NativeMethods2.nlk(fbx, ref fbw, fbz), StringDecryptor.GetString(217922027));
-                System.Runtime.InteropServices.Marshal.FreeHGlobal(fbw.nmz);
+                try {
+                    NativeException.pci(NativeMethods2.nlk(fbx, ref fbw, fbz), StringDecryptor.GetString(217922027));
+                } finally {
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal(fbw.nmz);
+                }
             }
         }
 

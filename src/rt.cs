@@ -72,14 +72,6 @@ internal sealed class SampleMixer : SampleProvider2
     /// </summary>
     public void AddSource(SampleProvider2 source)
     {
-        lock (sources)
-        {
-            if (sources.Count >= 1024)
-            {
-                throw new InvalidOperationException(StringDecryptor.GetString(217913434));
-            }
-            sources.Add(source);
-        }
         if (GetWaveFormat() == null)
         {
             SetWaveFormat(source.GetWaveFormat());
@@ -87,6 +79,14 @@ internal sealed class SampleMixer : SampleProvider2
         else if (GetWaveFormat().GetSampleRate() != source.GetWaveFormat().GetSampleRate() || GetWaveFormat().GetChannels() != source.GetWaveFormat().GetChannels())
         {
             throw new ArgumentException(StringDecryptor.GetString(217913534));
+        }
+        lock (sources)
+        {
+            if (sources.Count >= 1024)
+            {
+                throw new InvalidOperationException(StringDecryptor.GetString(217913434));
+            }
+            sources.Add(source);
         }
     }
 
@@ -237,7 +237,7 @@ internal sealed class Pcm24Reader : SampleProvider
 
     public bool TryReadFrame(out float left, out float right)
     {
-        if (position < bytesInBuffer)
+        if (position + 6 <= bytesInBuffer)
         {
             // The samples are little-endian. The sbyte cast sign-extends the top byte, and
             // dividing by 2^23 maps the value to [-1, 1). For example, 00 00 80 gives -1.0 and FF

@@ -112,6 +112,7 @@ public class AudioTests
         var mixer = new SampleMixer(MonoFloat);
         Assert.ThrowsAny<Exception>(() => mixer.AddSource(new ArraySource(new WaveFormat(FormatTag.IeeeFloat, 44100, 1, 32))));
         Assert.ThrowsAny<Exception>(() => mixer.AddSource(new ArraySource(new WaveFormat(FormatTag.IeeeFloat, 8000, 2, 32))));
+        Assert.Empty(mixer.GetSources());
 
         mixer.ClearSources();
         for (int i = 0; i < 1024; i++)
