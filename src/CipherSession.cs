@@ -4,9 +4,9 @@ using System.Runtime.InteropServices;
 namespace 破解会让电脑无限重启;
 
 internal sealed class CipherSession : IDisposable {
-    private ark mediaObject;
+    private IMediaObject mediaObject;
 
-    public CipherSession(ark mediaObject) {
+    public CipherSession(IMediaObject mediaObject) {
         this.mediaObject = mediaObject;
     }
 

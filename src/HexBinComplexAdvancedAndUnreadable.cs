@@ -799,14 +799,14 @@ namespace 破解会让电脑无限重启
 			this.syncRoot = syncRoot;
 			nativeBuffer = new NativeBuffer();
 			nativeBufferHandle = GCHandle.Alloc(nativeBuffer, GCHandleType.Pinned);
-			nativeBuffer.ftx = bufferHandle.AddrOfPinnedObject();
-			nativeBuffer.fty = length;
-			nativeBuffer.fuc = 1;
+			nativeBuffer.DataBuffer = bufferHandle.AddrOfPinnedObject();
+			nativeBuffer.BufferLength = length;
+			nativeBuffer.Loops = 1;
 			selfHandle = GCHandle.Alloc(this);
-			nativeBuffer.fua = (IntPtr)selfHandle;
+			nativeBuffer.UserData = (IntPtr)selfHandle;
 			lock (syncRoot)
 			{
-				NativeException.pci(NativeMethods.lwm(device, nativeBuffer, Marshal.SizeOf(nativeBuffer)), StringDecryptor.GetString(217910783));
+				NativeException.ThrowOnError(NativeMethods.waveOutPrepareHeader(device, nativeBuffer, Marshal.SizeOf(nativeBuffer)), StringDecryptor.GetString(217910783));
 			}
 		}
 
@@ -834,7 +834,7 @@ namespace 破解会让电脑无限重启
 			{
 				lock (syncRoot)
 				{
-					NativeMethods.lwn(device, nativeBuffer, Marshal.SizeOf(nativeBuffer));
+					NativeMethods.waveOutUnprepareHeader(device, nativeBuffer, Marshal.SizeOf(nativeBuffer));
 				}
 				device = IntPtr.Zero;
 			}
@@ -860,9 +860,9 @@ namespace 破解会让电脑无限重启
 			return true;
 		}
 
-		public bool IsFinal()
+		public bool IsInQueue()
 		{
-			return (nativeBuffer.fub & StreamFlags.ftw) == StreamFlags.ftw;
+			return (nativeBuffer.Flags & StreamFlags.InQueue) == StreamFlags.InQueue;
 		}
 
 		public int GetBufferLength()
@@ -876,7 +876,7 @@ namespace 破解会让电脑无限重启
 			NativeResult result;
 			lock (lockObject)
 			{
-				result = NativeMethods.lwo(device, nativeBuffer, Marshal.SizeOf(nativeBuffer));
+				result = NativeMethods.waveOutWrite(device, nativeBuffer, Marshal.SizeOf(nativeBuffer));
 			}
 			if (result != 0)
 			{

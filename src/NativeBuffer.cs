@@ -8,17 +8,17 @@ namespace 破解会让电脑无限重启;
 [StructLayout(LayoutKind.Sequential)]
 internal sealed class NativeBuffer
 {
-	public nint ftx;
+	public nint DataBuffer;
 
-	public int fty;
+	public int BufferLength;
 
 	public int BytesRecorded;
 
-	public nint fua;
+	public nint UserData;
 
-	public StreamFlags fub;
+	public StreamFlags Flags;
 
-	public int fuc;
+	public int Loops;
 
 	public nint Next;
 

@@ -6,7 +6,7 @@ internal sealed class NativeException : Exception {
     public NativeException(NativeResult result, string function) : base($"{function} returned {result}") {
     }
 
-    public static void pci(NativeResult result, string function) {
+    public static void ThrowOnError(NativeResult result, string function) {
         if (result != NativeResult.Success) {
             throw new NativeException(result, function);
         }

@@ -229,49 +229,50 @@ namespace 破解会让电脑无限重启 {
         }
     }
 
-    internal sealed class NativeRangeValue : kf {
-        private NativeMethods2.asr state;
+    internal sealed class NativeRangeValue : MixerControl {
+        private MixerNativeMethods.MixerControlDetailsSigned state;
 
-        internal NativeRangeValue(NativeMethods2.asx control, nint handle, EntryOptions options, int index) {
-            fbv = control;
-            fbx = handle;
-            fbz = options;
-            fby = index;
-            fbw = default(NativeMethods2.asu);
-            fcc();
+        internal NativeRangeValue(MixerNativeMethods.MixerControlStruct control, nint handle, EntryOptions options, int channels) {
+            this.control = control;
+            mixerHandle = handle;
+            flags = options;
+            channelCount = channels;
+            details = default(MixerNativeMethods.MixerControlDetails);
+            GetControlDetails();
         }
 
         protected override void LoadNativeState(nint handle) {
-            state = System.Runtime.InteropServices.Marshal.PtrToStructure<NativeMethods2.asr>(fbw.nmz);
+            state = System.Runtime.InteropServices.Marshal.PtrToStructure<MixerNativeMethods.MixerControlDetailsSigned>(details.Details);
         }
 
         /// <summary>
-        /// Reads go through fcc() first. The setter fills a freshly allocated unmanaged buffer
-        /// sized to asr, passes it through fbw.nmz, then frees it.
+        /// Reads go through GetControlDetails() first. The setter fills a freshly allocated
+        /// unmanaged buffer sized to MixerControlDetailsSigned, passes it through details.Details,
+        /// then frees it.
         /// </summary>
         public int Value {
             get {
-                fcc();
-                return state.nly;
+                GetControlDetails();
+                return state.Value;
             }
             set {
-                state.nly = value;
-                fbw.nmz = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf<NativeMethods2.asr>(state));
-                System.Runtime.InteropServices.Marshal.StructureToPtr<NativeMethods2.asr>(state, fbw.nmz, false);
+                state.Value = value;
+                details.Details = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf<MixerNativeMethods.MixerControlDetailsSigned>(state));
+                System.Runtime.InteropServices.Marshal.StructureToPtr<MixerNativeMethods.MixerControlDetailsSigned>(state, details.Details, false);
                 try {
-                    NativeException.pci(NativeMethods2.nlk(fbx, ref fbw, fbz), StringDecryptor.GetString(217922027));
+                    NativeException.ThrowOnError(MixerNativeMethods.mixerSetControlDetails(mixerHandle, ref details, flags), StringDecryptor.GetString(217922027));
                 } finally {
-                    System.Runtime.InteropServices.Marshal.FreeHGlobal(fbw.nmz);
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal(details.Details);
                 }
             }
         }
 
         public int GetMinValue() {
-            return fbv.nno.nll;
+            return control.Bounds.Minimum;
         }
 
         public int GetMaxValue() {
-            return fbv.nno.nlm;
+            return control.Bounds.Maximum;
         }
 
         /// <summary>
@@ -361,34 +362,34 @@ namespace 破解会让电脑无限重启 {
         }
     }
     internal sealed class DeviceController : StreamHandler<DeviceController.ParameterBlock>, System.IDisposable {
-        private readonly CipherSession primary;
-        private readonly pr secondary;
-        private readonly ParameterBlock tertiary;
+        private readonly CipherSession mediaObject;
+        private readonly MediaObjectInPlace mediaObjectInPlace;
+        private readonly ParameterBlock parameterBlock;
 
         public DeviceController() {
             // The single COM object found here is cast to three interfaces. If no candidate
-            // matches, primary and secondary stay null and tertiary stays default, with no yx
-            // behind it, so its getters and setters throw.
+            // matches, mediaObject and mediaObjectInPlace stay null and parameterBlock stays
+            // default, with no IDirectSoundFXCompressor behind it, so its getters and setters throw.
             System.Guid classId = new System.Guid(StringDecryptor.GetString(217934374));
-            akw device = System.Linq.Enumerable.FirstOrDefault<akw>(tx.hdg(), candidate => object.Equals(candidate.lax(), classId));
+            NAudio.Dmo.DmoDescriptor device = System.Linq.Enumerable.FirstOrDefault<NAudio.Dmo.DmoDescriptor>(NAudio.Dmo.DmoEnumerator.GetAudioEffectNames(), candidate => object.Equals(candidate.Clsid, classId));
             if (device != null) {
-                object instance = System.Activator.CreateInstance(System.Type.GetTypeFromCLSID(device.lax()));
-                primary = new CipherSession((ark)instance);
-                secondary = new pr((xs)instance);
-                tertiary = new ParameterBlock((yx)instance);
+                object instance = System.Activator.CreateInstance(System.Type.GetTypeFromCLSID(device.Clsid));
+                mediaObject = new CipherSession((IMediaObject)instance);
+                mediaObjectInPlace = new MediaObjectInPlace((IMediaObjectInPlace)instance);
+                parameterBlock = new ParameterBlock((IDirectSoundFXCompressor)instance);
             }
         }
 
-        public CipherSession GetPrimary() {
-            return primary;
+        public CipherSession GetMediaObject() {
+            return mediaObject;
         }
 
-        public pr GetSecondary() {
-            return secondary;
+        public MediaObjectInPlace GetMediaObjectInPlace() {
+            return mediaObjectInPlace;
         }
 
-        public ParameterBlock GetTertiary() {
-            return tertiary;
+        public ParameterBlock GetParameterBlock() {
+            return parameterBlock;
         }
 
         /// <summary>
@@ -396,94 +397,94 @@ namespace 破解会让电脑无限重启 {
         /// matched.
         /// </summary>
         public void Dispose() {
-            secondary?.Dispose();
-            primary?.Dispose();
+            mediaObjectInPlace?.Dispose();
+            mediaObject?.Dispose();
         }
 
         /// <summary>
-        /// Each setter reads the whole azu, changes one field and writes it back, so the other
-        /// fields keep their current values. The read and write are separate calls, not one atomic
+        /// Each setter reads the whole DsFxCompressor, changes one field and writes it back, so the
+        /// other fields keep their current values. The read and write are separate calls, not one atomic
         /// update.
         /// </summary>
         public struct ParameterBlock {
-            private readonly yx parameters;
+            private readonly IDirectSoundFXCompressor parameters;
 
-            internal ParameterBlock(yx parameters) {
+            internal ParameterBlock(IDirectSoundFXCompressor parameters) {
                 this.parameters = parameters;
             }
 
             public float GetGain() {
-                return GetParameters().pqe;
+                return GetParameters().Gain;
             }
 
             public void SetGain(float value) {
-                azu current = GetParameters();
+                DsFxCompressor current = GetParameters();
                 // The Min then Max order clamps to [−60, 60]. A NaN input passes through both
                 // calls unchanged.
-                current.pqe = System.Math.Max(System.Math.Min(60f, value), -60f);
+                current.Gain = System.Math.Max(System.Math.Min(60f, value), -60f);
                 SetParameters(current);
             }
 
-            public float GetFrequency() {
-                return GetParameters().pqf;
+            public float GetAttack() {
+                return GetParameters().Attack;
             }
 
-            public void SetFrequency(float value) {
-                azu current = GetParameters();
-                current.pqf = System.Math.Max(System.Math.Min(500f, value), 0.01f);
+            public void SetAttack(float value) {
+                DsFxCompressor current = GetParameters();
+                current.Attack = System.Math.Max(System.Math.Min(500f, value), 0.01f);
                 SetParameters(current);
             }
 
-            public float GetCutoff() {
-                return GetParameters().pqg;
+            public float GetRelease() {
+                return GetParameters().Release;
             }
 
-            public void SetCutoff(float value) {
-                azu current = GetParameters();
-                current.pqg = System.Math.Max(System.Math.Min(3000f, value), 50f);
+            public void SetRelease(float value) {
+                DsFxCompressor current = GetParameters();
+                current.Release = System.Math.Max(System.Math.Min(3000f, value), 50f);
                 SetParameters(current);
             }
 
-            public float GetOffset() {
-                return GetParameters().pqh;
+            public float GetThreshold() {
+                return GetParameters().Threshold;
             }
 
-            public void SetOffset(float value) {
-                azu current = GetParameters();
-                // The upper bound is 0, so the offset can only be zero or negative.
-                current.pqh = System.Math.Max(System.Math.Min(0f, value), -60f);
+            public void SetThreshold(float value) {
+                DsFxCompressor current = GetParameters();
+                // The upper bound is 0, so the threshold can only be zero or negative.
+                current.Threshold = System.Math.Max(System.Math.Min(0f, value), -60f);
                 SetParameters(current);
             }
 
-            public float GetPercent() {
-                return GetParameters().pqi;
+            public float GetRatio() {
+                return GetParameters().Ratio;
             }
 
-            public void SetPercent(float value) {
-                azu current = GetParameters();
-                current.pqi = System.Math.Max(System.Math.Min(100f, value), 1f);
+            public void SetRatio(float value) {
+                DsFxCompressor current = GetParameters();
+                current.Ratio = System.Math.Max(System.Math.Min(100f, value), 1f);
                 SetParameters(current);
             }
 
-            public float GetDepth() {
-                return GetParameters().pqj;
+            public float GetPredelay() {
+                return GetParameters().Predelay;
             }
 
-            public void SetDepth(float value) {
-                azu current = GetParameters();
-                current.pqj = System.Math.Max(System.Math.Min(4f, value), 0f);
+            public void SetPredelay(float value) {
+                DsFxCompressor current = GetParameters();
+                current.Predelay = System.Math.Max(System.Math.Min(4f, value), 0f);
                 SetParameters(current);
             }
 
-            private void SetParameters(azu values) {
+            private void SetParameters(DsFxCompressor values) {
                 // ThrowExceptionForHR returns on success codes and throws on failure codes, so a
                 // failed write leaves the caller with an exception rather than a silent no-op.
-                System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(parameters.dzx(ref values));
+                System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(parameters.SetAllParameters(ref values));
             }
 
-            private azu GetParameters() {
-                azu values;
-                System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(parameters.dzy(out values));
+            private DsFxCompressor GetParameters() {
+                DsFxCompressor values;
+                System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(parameters.GetAllParameters(out values));
                 return values;
             }
         }

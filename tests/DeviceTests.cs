@@ -6,29 +6,29 @@ namespace 破解会让电脑无限重启;
 
 public class DeviceTests
 {
-	private sealed class FakeCompressor : yx
+	private sealed class FakeCompressor : IDirectSoundFXCompressor
 	{
-		public azu Values;
+		public DsFxCompressor Values;
 		public int Result;
 
-		public int dzx(ref azu values)
+		public int SetAllParameters(ref DsFxCompressor values)
 		{
 			Values = values;
 			return Result;
 		}
 
-		public int dzy(out azu values)
+		public int GetAllParameters(out DsFxCompressor values)
 		{
 			values = Values;
 			return 0;
 		}
 	}
 
-	private static NativeMethods2.asx Control(int id, int min, int max)
+	private static MixerNativeMethods.MixerControlStruct Control(int id, int min, int max)
 	{
-		NativeMethods2.asx control = new NativeMethods2.asx { ControlId = id };
-		control.nno.nll = min;
-		control.nno.nlm = max;
+		MixerNativeMethods.MixerControlStruct control = new MixerNativeMethods.MixerControlStruct { ControlId = id };
+		control.Bounds.Minimum = min;
+		control.Bounds.Maximum = max;
 		return control;
 	}
 
@@ -36,15 +36,15 @@ public class DeviceTests
 	{
 		nint buffer = Marshal.AllocHGlobal(sizeof(int));
 		Marshal.WriteInt32(buffer, value);
-		NativeMethods2.asu details = new NativeMethods2.asu
+		MixerNativeMethods.MixerControlDetails details = new MixerNativeMethods.MixerControlDetails
 		{
-			StructSize = Marshal.SizeOf<NativeMethods2.asu>(),
+			StructSize = Marshal.SizeOf<MixerNativeMethods.MixerControlDetails>(),
 			ControlId = id,
 			Channels = 1,
 			DetailsSize = sizeof(int),
-			nmz = buffer
+			Details = buffer
 		};
-		Assert.Equal(NativeResult.Success, NativeMethods2.nlk(0, ref details, default));
+		Assert.Equal(NativeResult.Success, MixerNativeMethods.mixerSetControlDetails(0, ref details, default));
 		Marshal.FreeHGlobal(buffer);
 	}
 
@@ -71,33 +71,33 @@ public class DeviceTests
 	[Fact]
 	public void ParameterBlockClampsEachParameterAndKeepsTheOthers()
 	{
-		azu expected = new azu { pqe = 1f, pqf = 2f, pqg = 300f, pqh = -4f, pqi = 5f, pqj = 0.5f };
+		DsFxCompressor expected = new DsFxCompressor { Gain = 1f, Attack = 2f, Release = 300f, Threshold = -4f, Ratio = 5f, Predelay = 0.5f };
 		FakeCompressor fake = new FakeCompressor { Values = expected };
 		DeviceController.ParameterBlock block = new DeviceController.ParameterBlock(fake);
 
 		block.SetGain(100f);
-		expected.pqe = 60f;
+		expected.Gain = 60f;
 		Assert.Equal(expected, fake.Values);
-		block.SetFrequency(0f);
-		expected.pqf = 0.01f;
+		block.SetAttack(0f);
+		expected.Attack = 0.01f;
 		Assert.Equal(expected, fake.Values);
-		block.SetCutoff(10f);
-		expected.pqg = 50f;
+		block.SetRelease(10f);
+		expected.Release = 50f;
 		Assert.Equal(expected, fake.Values);
-		block.SetOffset(5f);
-		expected.pqh = 0f;
+		block.SetThreshold(5f);
+		expected.Threshold = 0f;
 		Assert.Equal(expected, fake.Values);
-		block.SetPercent(1000f);
-		expected.pqi = 100f;
+		block.SetRatio(1000f);
+		expected.Ratio = 100f;
 		Assert.Equal(expected, fake.Values);
-		block.SetDepth(-1f);
-		expected.pqj = 0f;
+		block.SetPredelay(-1f);
+		expected.Predelay = 0f;
 		Assert.Equal(expected, fake.Values);
 		block.SetGain(-100f);
 		Assert.Equal(-60f, block.GetGain());
 
 		fake.Result = unchecked((int)0x80004005);
-		Assert.Throws<COMException>(() => block.SetDepth(1f));
+		Assert.Throws<COMException>(() => block.SetPredelay(1f));
 	}
 
 	[Fact]

@@ -2,19 +2,19 @@ using System.Runtime.InteropServices;
 
 namespace 破解会让电脑无限重启;
 
-internal static class NativeMethods2 {
+internal static class MixerNativeMethods {
     [DllImport("winmm", EntryPoint = "mixerSetControlDetails")]
-    public static extern NativeResult nlk(nint handle, ref asu details, EntryOptions flags);
+    public static extern NativeResult mixerSetControlDetails(nint handle, ref MixerControlDetails details, EntryOptions flags);
 
     [DllImport("winmm", EntryPoint = "mixerGetControlDetails")]
-    public static extern NativeResult GetControlDetails(nint handle, ref asu details, EntryOptions flags);
+    public static extern NativeResult mixerGetControlDetails(nint handle, ref MixerControlDetails details, EntryOptions flags);
 
     /// <summary>
     /// MIXERCONTROLDETAILS_SIGNED: one per channel.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct asr {
-        public int nly;
+    public struct MixerControlDetailsSigned {
+        public int Value;
     }
 
     /// <summary>
@@ -22,30 +22,30 @@ internal static class NativeMethods2 {
     /// the owner window handle.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct asu {
+    public struct MixerControlDetails {
         public int StructSize;
         public int ControlId;
         public int Channels;
         public nint MultipleItems;
         public int DetailsSize;
-        public nint nmz;
+        public nint Details;
     }
 
     /// <summary>
     /// MIXERCONTROLW, holding only the fields read here at their native offsets.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 228)]
-    public struct asx {
+    public struct MixerControlStruct {
         [FieldOffset(4)]
         public int ControlId;
 
         [FieldOffset(180)]
-        public Bounds nno;
+        public Bounds Bounds;
     }
 
     [StructLayout(LayoutKind.Sequential)]
     public struct Bounds {
-        public int nll;
-        public int nlm;
+        public int Minimum;
+        public int Maximum;
     }
 }

@@ -3,13 +3,13 @@ using System.Runtime.InteropServices;
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// IDirectSoundFXCompressor: SetAllParameters, then GetAllParameters, in vtable order.
+/// SetAllParameters, then GetAllParameters, in vtable order.
 /// </summary>
 [ComImport, Guid("4bbd1154-62f6-4e2c-a15c-d3b6c417f7a0"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-internal interface yx {
+internal interface IDirectSoundFXCompressor {
     [PreserveSig]
-    int dzx(ref azu values);
+    int SetAllParameters(ref DsFxCompressor values);
 
     [PreserveSig]
-    int dzy(out azu values);
+    int GetAllParameters(out DsFxCompressor values);
 }

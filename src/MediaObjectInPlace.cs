@@ -3,10 +3,10 @@ using System.Runtime.InteropServices;
 
 namespace 破解会让电脑无限重启;
 
-internal sealed class pr : IDisposable {
-    private xs mediaObject;
+internal sealed class MediaObjectInPlace : IDisposable {
+    private IMediaObjectInPlace mediaObject;
 
-    public pr(xs mediaObject) {
+    public MediaObjectInPlace(IMediaObjectInPlace mediaObject) {
         this.mediaObject = mediaObject;
     }
 
