@@ -42,13 +42,13 @@ internal sealed class AsioDriverHost
         asioDriver = driver;
         // Initialisation uses a zero window handle. On failure it throws with the driver's own
         // error text, so no host object exists for a driver that did not initialise.
-        if (!driver.gtp(IntPtr.Zero))
+        if (!driver.Init(IntPtr.Zero))
         {
-            throw new InvalidOperationException(driver.gts());
+            throw new InvalidOperationException(driver.GetErrorMessage());
         }
 
         callbacks = default(AsioCallbacks);
-        callbacks.hfs = delegate (AsioMessageSelector selector, int value, nint message, nint opt)
+        callbacks.asioMessage = delegate (AsioMessageSelector selector, int value, nint message, nint opt)
         {
             switch (selector)
             {
@@ -105,9 +105,9 @@ internal sealed class AsioDriverHost
             // Selectors not listed above answer 0.
             return 0;
         };
-        callbacks.hfq = OnBufferSwitch;
-        callbacks.hft = OnBufferSwitchTimeInfo;
-        callbacks.hfr = OnSampleRateChanged;
+        callbacks.bufferSwitch = OnBufferSwitch;
+        callbacks.bufferSwitchTimeInfo = OnBufferSwitchTimeInfo;
+        callbacks.sampleRateDidChange = OnSampleRateChanged;
         ReadDriverInfo();
     }
 
@@ -119,33 +119,33 @@ internal sealed class AsioDriverHost
     {
         outputChannelCount = outputChannels;
         inputChannelCount = inputChannels;
-        channels = new DriverChannel[driverInfo.jdy + driverInfo.jdz];
-        for (int i = 0; i < driverInfo.jdy; i++)
+        channels = new DriverChannel[driverInfo.InputChannelCount + driverInfo.OutputChannelCount];
+        for (int i = 0; i < driverInfo.InputChannelCount; i++)
         {
             channels[i] = new DriverChannel(true, i);
         }
 
-        for (int i = 0; i < driverInfo.jdz; i++)
+        for (int i = 0; i < driverInfo.OutputChannelCount; i++)
         {
-            channels[driverInfo.jdy + i] = new DriverChannel(false, i);
+            channels[driverInfo.InputChannelCount + i] = new DriverChannel(false, i);
         }
 
         inputBuffers = new nint[inputChannels];
         outputBuffers = new nint[outputChannels];
-        bufferSize = driverInfo.jee;
+        bufferSize = driverInfo.BufferPreferredSize;
         asioDriver.CreateBuffers(channels, bufferSize, callbacks);
-        outputReadySupported = asioDriver.guj() == AsioError.ASE_OK;
+        outputReadySupported = asioDriver.OutputReady() == AsioError.ASE_OK;
         return bufferSize;
     }
 
     /// <summary>
     /// Offsets are checked against the channel counts in use when this is called. With
-    /// outputChannelCount 2 and jdz 8, the output offset may be 0 to 6. A rejected offset leaves
-    /// the previous value in place.
+    /// outputChannelCount 2 and OutputChannelCount 8, the output offset may be 0 to 6. A rejected
+    /// offset leaves the previous value in place.
     /// </summary>
     public void SetChannelOffsets(int outputOffset, int inputOffset)
     {
-        if (outputOffset + outputChannelCount <= GetDriverInfo().jdz)
+        if (outputOffset + outputChannelCount <= GetDriverInfo().OutputChannelCount)
         {
             outputChannelOffset = outputOffset;
         }
@@ -154,7 +154,7 @@ internal sealed class AsioDriverHost
             throw new ArgumentException(StringDecryptor.GetString(217917842));
         }
 
-        if (inputOffset + inputChannelCount <= GetDriverInfo().jdy)
+        if (inputOffset + inputChannelCount <= GetDriverInfo().InputChannelCount)
         {
             inputChannelOffset = inputOffset;
         }
@@ -171,44 +171,45 @@ internal sealed class AsioDriverHost
 
     public void StartDriver()
     {
-        asioDriver.gtt();
-    }
-
-    public void QueryDriverStatus()
-    {
-        asioDriver.gtu();
+        asioDriver.Start();
     }
 
     public void StopDriver()
     {
-        asioDriver.guh();
+        asioDriver.Stop();
+    }
+
+    public void ShowControlPanel()
+    {
+        asioDriver.ControlPanel();
     }
 
     /// <summary>
-    /// An exception from gug is written to the console and swallowed, so guk always runs.
+    /// An exception from DisposeBuffers is written to the console and swallowed, so Release always
+    /// runs.
     /// </summary>
-    public void PrepareDriver()
+    public void ReleaseDriver()
     {
         try
         {
-            asioDriver.gug();
+            asioDriver.DisposeBuffers();
         }
         catch (Exception ex)
         {
             Console.Out.WriteLine(ex.ToString());
         }
 
-        asioDriver.guk();
+        asioDriver.Release();
     }
 
     public bool TrySetSampleRate(double hz)
     {
-        return asioDriver.gty(hz);
+        return asioDriver.CanSampleRate(hz);
     }
 
     public void ApplySampleRate(double hz)
     {
-        asioDriver.gua(hz);
+        asioDriver.SetSampleRate(hz);
         // Re-reads the cached info after the rate change, so the snapshot matches what the driver
         // now reports.
         ReadDriverInfo();
@@ -230,29 +231,29 @@ internal sealed class AsioDriverHost
     }
 
     /// <summary>
-    /// Builds a fresh snapshot: jdy channel infos go into jeh and jdz into jei. An error from gtw
-    /// other than ASE_NotPresent throws, and the partly filled snapshot has already replaced the
-    /// old one.
+    /// Builds a fresh snapshot: InputChannelCount channel infos go into InputChannelInfos and
+    /// OutputChannelCount into OutputChannelInfos. An error from GetLatencies other than
+    /// ASE_NotPresent throws, and the partly filled snapshot has already replaced the old one.
     /// </summary>
     private void ReadDriverInfo()
     {
         driverInfo = new DriverInfo();
-        driverInfo.jdx = asioDriver.gtq();
-        asioDriver.gtv(out driverInfo.jdy, out driverInfo.jdz);
-        driverInfo.jeh = new ChannelInfo[driverInfo.jdy];
-        driverInfo.jei = new ChannelInfo[driverInfo.jdz];
-        for (int i = 0; i < driverInfo.jdy; i++)
+        driverInfo.DriverName = asioDriver.GetDriverName();
+        asioDriver.GetChannels(out driverInfo.InputChannelCount, out driverInfo.OutputChannelCount);
+        driverInfo.InputChannelInfos = new ChannelInfo[driverInfo.InputChannelCount];
+        driverInfo.OutputChannelInfos = new ChannelInfo[driverInfo.OutputChannelCount];
+        for (int i = 0; i < driverInfo.InputChannelCount; i++)
         {
-            driverInfo.jeh[i] = asioDriver.gue(i, true);
+            driverInfo.InputChannelInfos[i] = asioDriver.GetChannelInfo(i, true);
         }
 
-        for (int i = 0; i < driverInfo.jdz; i++)
+        for (int i = 0; i < driverInfo.OutputChannelCount; i++)
         {
-            driverInfo.jei[i] = asioDriver.gue(i, false);
+            driverInfo.OutputChannelInfos[i] = asioDriver.GetChannelInfo(i, false);
         }
 
-        driverInfo.jeg = asioDriver.gtz();
-        AsioError asioError = asioDriver.gtw(out driverInfo.jea, out driverInfo.jeb);
+        driverInfo.SampleRate = asioDriver.GetSampleRate();
+        AsioError asioError = asioDriver.GetLatencies(out driverInfo.InputLatency, out driverInfo.OutputLatency);
         if (asioError != AsioError.ASE_OK && asioError != AsioError.ASE_NotPresent)
         {
             AsioException exception = new AsioException(StringDecryptor.GetString(217917517));
@@ -260,25 +261,25 @@ internal sealed class AsioDriverHost
             throw exception;
         }
 
-        asioDriver.gtx(out driverInfo.jec, out driverInfo.jed, out driverInfo.jee, out driverInfo.jef);
+        asioDriver.GetBufferSize(out driverInfo.BufferMinSize, out driverInfo.BufferMaxSize, out driverInfo.BufferPreferredSize, out driverInfo.BufferGranularity);
     }
 
     /// <summary>
-    /// The channels array holds the jdy input channels first, then the outputs. So output channel i
-    /// lives at i + offset + jdy: with jdy 4 and output offset 1, output 0 is channels[5]. The
-    /// pointer arrays are reused on every switch, and output-ready is signalled only after the
-    /// handler returns.
+    /// The channels array holds the InputChannelCount input channels first, then the outputs. So
+    /// output channel i lives at i + offset + InputChannelCount: with InputChannelCount 4 and
+    /// output offset 1, output 0 is channels[5]. The pointer arrays are reused on every switch,
+    /// and output-ready is signalled only after the handler returns.
     /// </summary>
     private void OnBufferSwitch(int bufferIndex, bool directProcess)
     {
         for (int i = 0; i < inputChannelCount; i++)
         {
-            inputBuffers[i] = channels[i + inputChannelOffset].knr(bufferIndex);
+            inputBuffers[i] = channels[i + inputChannelOffset].GetBuffer(bufferIndex);
         }
 
         for (int i = 0; i < outputChannelCount; i++)
         {
-            outputBuffers[i] = channels[i + outputChannelOffset + driverInfo.jdy].knr(bufferIndex);
+            outputBuffers[i] = channels[i + outputChannelOffset + driverInfo.InputChannelCount].GetBuffer(bufferIndex);
         }
 
         if (null != bufferHandler)
@@ -288,7 +289,7 @@ internal sealed class AsioDriverHost
 
         if (outputReadySupported)
         {
-            asioDriver.guj();
+            asioDriver.OutputReady();
         }
     }
 
@@ -297,7 +298,7 @@ internal sealed class AsioDriverHost
     /// </summary>
     private void OnSampleRateChanged(double sampleRate)
     {
-        driverInfo.jeg = sampleRate;
+        driverInfo.SampleRate = sampleRate;
     }
 
     /// <summary>

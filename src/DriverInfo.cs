@@ -8,27 +8,27 @@ namespace 破解会让电脑无限重启;
 /// </summary>
 internal struct DriverInfo
 {
-    public string jdx;
+    public string DriverName;
 
-    public int jdy;
+    public int InputChannelCount;
 
-    public int jdz;
+    public int OutputChannelCount;
 
-    public int jea;
+    public int InputLatency;
 
-    public int jeb;
+    public int OutputLatency;
 
-    public int jec;
+    public int BufferMinSize;
 
-    public int jed;
+    public int BufferMaxSize;
 
-    public int jee;
+    public int BufferPreferredSize;
 
-    public int jef;
+    public int BufferGranularity;
 
-    public double jeg;
+    public double SampleRate;
 
-    public ChannelInfo[] jeh;
+    public ChannelInfo[] InputChannelInfos;
 
-    public ChannelInfo[] jei;
+    public ChannelInfo[] OutputChannelInfos;
 }

@@ -48,7 +48,7 @@ internal sealed class AsioDriver
         sampleRate = sampleRates[0];
     }
 
-    public bool gtp(nint sysHandle)
+    public bool Init(nint sysHandle)
     {
         if (released)
         {
@@ -59,17 +59,17 @@ internal sealed class AsioDriver
         return true;
     }
 
-    public string gtq()
+    public string GetDriverName()
     {
         return name;
     }
 
-    public string gts()
+    public string GetErrorMessage()
     {
         return errorText;
     }
 
-    public void gtt()
+    public void Start()
     {
         if (channels == null)
         {
@@ -84,7 +84,7 @@ internal sealed class AsioDriver
         }
     }
 
-    public void gtu()
+    public void Stop()
     {
         running = false;
         if (clock != null && clock != Thread.CurrentThread)
@@ -95,20 +95,20 @@ internal sealed class AsioDriver
         clock = null;
     }
 
-    public void gtv(out int numInputChannels, out int numOutputChannels)
+    public void GetChannels(out int numInputChannels, out int numOutputChannels)
     {
         numInputChannels = inputCount;
         numOutputChannels = outputCount;
     }
 
-    public AsioError gtw(out int inputLatency, out int outputLatency)
+    public AsioError GetLatencies(out int inputLatency, out int outputLatency)
     {
         inputLatency = channels == null ? preferredSize : frames;
         outputLatency = inputLatency;
         return AsioError.ASE_OK;
     }
 
-    public void gtx(out int minSize, out int maxSize, out int preferredSize, out int granularity)
+    public void GetBufferSize(out int minSize, out int maxSize, out int preferredSize, out int granularity)
     {
         minSize = this.preferredSize;
         maxSize = this.preferredSize;
@@ -116,28 +116,28 @@ internal sealed class AsioDriver
         granularity = 0;
     }
 
-    public bool gty(double sampleRate)
+    public bool CanSampleRate(double sampleRate)
     {
         return Array.IndexOf(sampleRates, sampleRate) >= 0;
     }
 
-    public double gtz()
+    public double GetSampleRate()
     {
         return sampleRate;
     }
 
-    public void gua(double sampleRate)
+    public void SetSampleRate(double sampleRate)
     {
-        if (!gty(sampleRate))
+        if (!CanSampleRate(sampleRate))
         {
             throw Fail(AsioError.ASE_NoClock, "The sample rate is not supported.");
         }
 
         this.sampleRate = sampleRate;
-        callbacks.hfr?.Invoke(sampleRate);
+        callbacks.sampleRateDidChange?.Invoke(sampleRate);
     }
 
-    public ChannelInfo gue(int channelNumber, bool trueForInputInfo)
+    public ChannelInfo GetChannelInfo(int channelNumber, bool trueForInputInfo)
     {
         return new ChannelInfo(channelNumber, trueForInputInfo, (trueForInputInfo ? "Input " : "Output ") + (channelNumber + 1));
     }
@@ -148,7 +148,7 @@ internal sealed class AsioDriver
     /// </summary>
     public void CreateBuffers(DriverChannel[] bufferChannels, int bufferSize, AsioCallbacks hostCallbacks)
     {
-        gug();
+        DisposeBuffers();
         int bytes = bufferSize * BytesPerSample;
         for (int i = 0; i < bufferChannels.Length; i++)
         {
@@ -163,9 +163,9 @@ internal sealed class AsioDriver
         callbacks = hostCallbacks;
     }
 
-    public void gug()
+    public void DisposeBuffers()
     {
-        gtu();
+        Stop();
         if (channels == null)
         {
             return;
@@ -179,19 +179,21 @@ internal sealed class AsioDriver
         channels = null;
     }
 
-    public void guh()
+    /// <summary>
+    /// The device has no control panel, so there is nothing to show.
+    /// </summary>
+    public void ControlPanel()
     {
-        gtu();
     }
 
-    public AsioError guj()
+    public AsioError OutputReady()
     {
         return channels == null ? AsioError.ASE_NotPresent : AsioError.ASE_OK;
     }
 
-    public void guk()
+    public void Release()
     {
-        gug();
+        DisposeBuffers();
         released = true;
     }
 
@@ -200,7 +202,7 @@ internal sealed class AsioDriver
     /// </summary>
     public int SendMessage(AsioMessageSelector selector, int value)
     {
-        return callbacks.hfs(selector, value, IntPtr.Zero, IntPtr.Zero);
+        return callbacks.asioMessage(selector, value, IntPtr.Zero, IntPtr.Zero);
     }
 
     public nint GetBuffer(bool isInput, int channel, int bufferIndex)
@@ -209,7 +211,7 @@ internal sealed class AsioDriver
         {
             if (bufferChannel.isInput == isInput && bufferChannel.channel == channel)
             {
-                return bufferChannel.knr(bufferIndex);
+                return bufferChannel.GetBuffer(bufferIndex);
             }
         }
 
@@ -220,7 +222,7 @@ internal sealed class AsioDriver
     {
         for (int index = 0; running; index = 1 - index)
         {
-            callbacks.hfq(index, false);
+            callbacks.bufferSwitch(index, false);
             Thread.Sleep(TimeSpan.FromSeconds(frames / sampleRate));
         }
     }

@@ -14,13 +14,13 @@ internal struct AsioCallbacks
 
     public delegate nint BufferSwitchTimeInfoCallback(nint timeInfo, int bufferIndex, bool directProcess);
 
-    public BufferSwitchCallback hfq;
+    public BufferSwitchCallback bufferSwitch;
 
-    public SampleRateDidChangeCallback hfr;
+    public SampleRateDidChangeCallback sampleRateDidChange;
 
-    public AsioMessageCallback hfs;
+    public AsioMessageCallback asioMessage;
 
-    public BufferSwitchTimeInfoCallback hft;
+    public BufferSwitchTimeInfoCallback bufferSwitchTimeInfo;
 }
 
 internal enum AsioMessageSelector
@@ -90,7 +90,7 @@ internal struct DriverChannel
         this.channel = channel;
     }
 
-    public nint knr(int bufferIndex)
+    public nint GetBuffer(int bufferIndex)
     {
         return bufferIndex == 0 ? buffer0 : buffer1;
     }

@@ -59,7 +59,7 @@ public class AsioTests
         Assert.Equal(1000, Marshal.ReadInt32(driver.GetBuffer(false, 3, 0)));
         Assert.Equal(1001, Marshal.ReadInt32(driver.GetBuffer(false, 4, 0)));
         Assert.Equal(0, Marshal.ReadInt32(driver.GetBuffer(false, 5, 0)));
-        host.PrepareDriver();
+        host.ReleaseDriver();
     }
 
     [Fact]
@@ -77,7 +77,7 @@ public class AsioTests
         Assert.Equal(driver.GetBuffer(true, 3, 0), inputs[0]);
         Assert.Equal(driver.GetBuffer(false, 6, 0), outputs[0]);
         Assert.Equal(driver.GetBuffer(false, 7, 0), outputs[1]);
-        host.PrepareDriver();
+        host.ReleaseDriver();
     }
 
     [Fact]
@@ -96,7 +96,7 @@ public class AsioTests
         Assert.Equal(1, driver.SendMessage(AsioMessageSelector.kAsioSelectorSupported, (int)AsioMessageSelector.kAsioEngineVersion));
         Assert.Equal(0, driver.SendMessage(AsioMessageSelector.kAsioSelectorSupported, (int)AsioMessageSelector.kAsioSupportsTimeInfo));
         Assert.Equal(2, driver.SendMessage(AsioMessageSelector.kAsioEngineVersion, 0));
-        host.PrepareDriver();
+        host.ReleaseDriver();
     }
 
     [Fact]
@@ -105,14 +105,14 @@ public class AsioTests
         AsioDriver driver = NewDriver();
         var host = new AsioDriverHost(driver);
         DriverInfo info = host.GetDriverInfo();
-        Assert.Equal((4, 8, 64, 44100.0), (info.jeh.Length, info.jei.Length, info.jee, info.jeg));
+        Assert.Equal((4, 8, 64, 44100.0), (info.InputChannelInfos.Length, info.OutputChannelInfos.Length, info.BufferPreferredSize, info.SampleRate));
 
         Assert.True(host.TrySetSampleRate(48000));
         Assert.False(host.TrySetSampleRate(96000));
         host.ApplySampleRate(48000);
-        Assert.Equal(48000, host.GetDriverInfo().jeg);
+        Assert.Equal(48000, host.GetDriverInfo().SampleRate);
 
-        host.PrepareDriver();
+        host.ReleaseDriver();
         Assert.ThrowsAny<Exception>(() => new AsioDriverHost(driver));
     }
 }
