@@ -1,4 +1,4 @@
-using System; // 添加这一行引入System命名空间
+using System;
 using System.Diagnostics;
 
 namespace 破解会让电脑无限重启
@@ -60,7 +60,7 @@ namespace 破解会让电脑无限重启
             }
         }
 
-        public override int dme()
+        public override int GetTypeCode()
         {
             return 26;
         }
@@ -69,15 +69,15 @@ namespace 破解会让电脑无限重启
         {
             ShortValue copy = new ShortValue();
             copy.SetValue(_value);
-            copy.dmg(dmf());
+            copy.SetAttribute(GetAttribute());
             return copy;
         }
 
         public override NodeHeader Assign(NodeHeader source)
         {
-            dmg(source.dmf());
+            SetAttribute(source.GetAttribute());
 
-            switch (source.dme())
+            switch (source.GetTypeCode())
             {
                 case 15:
                     SetValue(Convert.ToByte(((BoolValue)source).GetBool()));
@@ -92,34 +92,34 @@ namespace 破解会让电脑无限重启
                     SetValue(((ShortValue)source).GetValue());
                     break;
                 case 1:
-                    SetValue((short)((CharValue)source).ctq());
+                    SetValue((short)((CharValue)source).GetChar());
                     break;
                 case 13:
-                    SetValue((short)((UIntValue)source).dfk());
+                    SetValue((short)((UIntValue)source).GetUInt());
                     break;
                 case 19:
-                    SetValue(Convert.ToInt16((object)((ObjectValue)source).dfh()));
+                    SetValue(Convert.ToInt16(((ObjectValue)source).GetObject()));
                     break;
                 case 16:
-                    SetValue((short)((LongValue)source).ded());
+                    SetValue((short)((LongValue)source).GetLong());
                     break;
                 case 3:
-                    SetValue((short)((global::SByteValue)source).dni());
+                    SetValue((short)((global::SByteValue)source).GetInt());
                     break;
                 case 14:
-                    SetValue((short)((FloatValue)source).cve());
+                    SetValue((short)((FloatValue)source).GetFloat());
                     break;
                 case 8:
-                    SetValue((short)((global::BoolValue)source).cvn());
+                    SetValue((short)((global::BoolValue)source).GetInt());
                     break;
                 case 22:
-                    SetValue((short)((DoubleValue)source).dea());
+                    SetValue((short)((DoubleValue)source).GetDouble());
                     break;
                 case 0:
-                    SetValue((short)(int)(IntPtr)((IntPtrValue)source).csw());
+                    SetValue((short)(int)((IntPtrValue)source).GetIntPtr());
                     break;
                 case 7:
-                    SetValue(Convert.ToInt16(((UlongValue)source).ctc()));
+                    SetValue(Convert.ToInt16(((UlongValue)source).GetObject()));
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
@@ -154,18 +154,18 @@ namespace 破解会让电脑无限重启
             }
         }
 
-        public override int dme()
+        public override int GetTypeCode()
         {
             return 10;
         }
 
         public override NodeHeader Assign(NodeHeader source)
         {
-            dmg(source.dmf());
-            switch (source.dme())
+            SetAttribute(source.GetAttribute());
+            switch (source.GetTypeCode())
             {
                 case 7:
-                    SetText((string)((UlongValue)source).ctc());
+                    SetText((string)((UlongValue)source).GetObject());
                     break;
                 case 10:
                     SetText(((StringValue)source).GetText());
@@ -180,7 +180,7 @@ namespace 破解会让电脑无限重启
         {
             StringValue copy = new StringValue();
             copy.SetText(_text);
-            copy.dmg(dmf());
+            copy.SetAttribute(GetAttribute());
             return copy;
         }
     }

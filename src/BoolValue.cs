@@ -16,7 +16,7 @@ internal sealed class BoolValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 15;
     }

@@ -16,7 +16,7 @@ internal sealed class ByteValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 12;
     }

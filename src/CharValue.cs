@@ -16,12 +16,12 @@ internal sealed class CharValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 1;
     }
 
-    public char ctq()
+    public char GetChar()
     {
         return _value;
     }

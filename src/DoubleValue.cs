@@ -16,12 +16,12 @@ internal sealed class DoubleValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 22;
     }
 
-    public double dea()
+    public double GetDouble()
     {
         return _value;
     }

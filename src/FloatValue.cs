@@ -16,12 +16,12 @@ internal sealed class FloatValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 14;
     }
 
-    public float cve()
+    public float GetFloat()
     {
         return _value;
     }

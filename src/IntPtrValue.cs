@@ -18,12 +18,12 @@ internal sealed class IntPtrValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 0;
     }
 
-    public IntPtr csw()
+    public IntPtr GetIntPtr()
     {
         return _value;
     }

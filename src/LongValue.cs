@@ -16,12 +16,12 @@ internal sealed class LongValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 16;
     }
 
-    public long ded()
+    public long GetLong()
     {
         return _value;
     }

@@ -9,14 +9,14 @@ internal abstract class NodeHeader
     public abstract object Value { get; set; }
 
     /// <summary>Type code that Assign switches on.</summary>
-    public abstract int dme();
+    public abstract int GetTypeCode();
 
-    public string dmf()
+    public string GetAttribute()
     {
         return _attribute;
     }
 
-    public void dmg(string attribute)
+    public void SetAttribute(string attribute)
     {
         _attribute = attribute;
     }

@@ -16,12 +16,12 @@ internal sealed class ObjectValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 19;
     }
 
-    public object dfh()
+    public object GetObject()
     {
         return _value;
     }

@@ -16,7 +16,7 @@ internal sealed class SByteValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 17;
     }

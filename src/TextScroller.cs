@@ -1,4 +1,4 @@
-using System; // 添加这一行引入System命名空间
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;

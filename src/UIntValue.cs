@@ -16,12 +16,12 @@ internal sealed class UIntValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 13;
     }
 
-    public uint dfk()
+    public uint GetUInt()
     {
         return _value;
     }

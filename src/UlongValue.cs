@@ -16,12 +16,12 @@ internal sealed class UlongValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 7;
     }
 
-    public object ctc()
+    public object GetObject()
     {
         return _value;
     }

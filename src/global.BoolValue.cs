@@ -16,12 +16,12 @@ internal sealed class BoolValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 8;
     }
 
-    public int cvn()
+    public int GetInt()
     {
         return _value;
     }

@@ -16,12 +16,12 @@ internal sealed class SByteValue : NodeHeader
         }
     }
 
-    public override int dme()
+    public override int GetTypeCode()
     {
         return 3;
     }
 
-    public int dni()
+    public int GetInt()
     {
         return _value;
     }

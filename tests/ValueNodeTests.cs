@@ -6,10 +6,10 @@ public class ValueNodeTests
 {
     private static short AssignShort(NodeHeader source)
     {
-        source.dmg("src");
+        source.SetAttribute("src");
         ShortValue target = new ShortValue();
         Assert.Same(target, target.Assign(source));
-        Assert.Equal("src", target.dmf());
+        Assert.Equal("src", target.GetAttribute());
         return target.GetValue();
     }
 
@@ -29,16 +29,16 @@ public class ValueNodeTests
     {
         StringValue target = new StringValue();
         StringValue text = new StringValue { Value = "abc" };
-        text.dmg("one");
+        text.SetAttribute("one");
         target.Assign(text);
         Assert.Equal("abc", target.GetText());
-        Assert.Equal("one", target.dmf());
+        Assert.Equal("one", target.GetAttribute());
 
         UlongValue other = new UlongValue { Value = "xyz" };
-        other.dmg("two");
+        other.SetAttribute("two");
         target.Assign(other);
         Assert.Equal("xyz", target.Value);
-        Assert.Equal("two", target.dmf());
+        Assert.Equal("two", target.GetAttribute());
     }
 
     [Fact]
@@ -66,17 +66,17 @@ public class ValueNodeTests
     public void CloneKeepsValueAndAttribute()
     {
         ShortValue number = new ShortValue { Value = 42 };
-        number.dmg("n");
+        number.SetAttribute("n");
         ShortValue numberCopy = Assert.IsType<ShortValue>(number.Clone());
         Assert.NotSame(number, numberCopy);
         Assert.Equal((short)42, numberCopy.GetValue());
-        Assert.Equal("n", numberCopy.dmf());
+        Assert.Equal("n", numberCopy.GetAttribute());
 
         StringValue text = new StringValue { Value = "t" };
-        text.dmg("s");
+        text.SetAttribute("s");
         StringValue textCopy = Assert.IsType<StringValue>(text.Clone());
         Assert.NotSame(text, textCopy);
         Assert.Equal("t", textCopy.GetText());
-        Assert.Equal("s", textCopy.dmf());
+        Assert.Equal("s", textCopy.GetAttribute());
     }
 }
