@@ -11,7 +11,7 @@ internal sealed class CompletionEventArgs : EventArgs
         this.exception = exception;
     }
 
-    public Exception nny()
+    public Exception GetException()
     {
         return exception;
     }

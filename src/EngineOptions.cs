@@ -9,42 +9,42 @@ namespace 破解会让电脑无限重启;
 [StructLayout(LayoutKind.Sequential)]
 internal struct EngineOptions
 {
-	public ModelOptions qgz;
+	public ModelOptions ModelConfig;
 
 	[MarshalAs(UnmanagedType.LPStr)]
-	public string qha;
+	public string DecodingMethod;
 
-	public int qhc;
+	public int EnableEndpoint;
 
-	public float qhd;
+	public float Rule1MinTrailingSilence;
 
-	public float qhe;
+	public float Rule2MinTrailingSilence;
 
-	public float qhf;
+	public float Rule3MinUtteranceLength;
 
 	[StructLayout(LayoutKind.Sequential)]
 	internal struct ModelOptions
 	{
-		public TransducerOptions pwx;
+		public TransducerOptions Transducer;
 
 		[MarshalAs(UnmanagedType.LPStr)]
-		public string pxa;
+		public string Tokens;
 
-		public int pxb;
+		public int NumThreads;
 
-		public int pxd;
+		public int Debug;
 	}
 
 	[StructLayout(LayoutKind.Sequential)]
 	internal struct TransducerOptions
 	{
 		[MarshalAs(UnmanagedType.LPStr)]
-		public string ijp;
+		public string Encoder;
 
 		[MarshalAs(UnmanagedType.LPStr)]
-		public string ijq;
+		public string Decoder;
 
 		[MarshalAs(UnmanagedType.LPStr)]
-		public string ijr;
+		public string Joiner;
 	}
 }

@@ -25,7 +25,7 @@ internal sealed class EngineSession : IDisposable
 		handle = new HandleRef(this, stream);
 	}
 
-	public IntPtr gxh()
+	public IntPtr GetHandle()
 	{
 		return handle.Handle;
 	}

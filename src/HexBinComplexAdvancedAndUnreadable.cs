@@ -321,9 +321,9 @@ namespace 破解会让电脑无限重启
                         ISequenceEnumerator<int> sequence = ((ISequence<int>)new art.SequenceSource((-319131056 ^ key1) | key2) { nhq = mix }).GetEnumerator();
                         try
                         {
-                            while (sequence.krd())
+                            while (sequence.MoveNext())
                             {
-                                int current = sequence.kre();
+                                int current = sequence.GetCurrent();
                                 mix ^= current - step;
                                 step -= (3 + mix) >> 8;
                             }
@@ -332,7 +332,7 @@ namespace 破解会让电脑无限重启
                         {
                             if (sequence != null)
                             {
-                                sequence.ngr();
+                                sequence.Dispose();
                             }
                         }
                         seedValue ^= -~-~~-~-(-~~((key1 ^ -1193444146) - key2));
@@ -681,17 +681,17 @@ namespace 破解会让电脑无限重启
 
 		public bool IsStreamReady(EngineSession stream)
 		{
-			return SherpaOnnxIsOnlineStreamReady(handle.Handle, stream.gxh()) != 0;
+			return SherpaOnnxIsOnlineStreamReady(handle.Handle, stream.GetHandle()) != 0;
 		}
 
 		public bool IsEndpoint(EngineSession stream)
 		{
-			return SherpaOnnxOnlineStreamIsEndpoint(handle.Handle, stream.gxh()) != 0;
+			return SherpaOnnxOnlineStreamIsEndpoint(handle.Handle, stream.GetHandle()) != 0;
 		}
 
 		public void DecodeStream(EngineSession stream)
 		{
-			SherpaOnnxDecodeOnlineStream(handle.Handle, stream.gxh());
+			SherpaOnnxDecodeOnlineStream(handle.Handle, stream.GetHandle());
 		}
 
 		public void DecodeStreams(IEnumerable<EngineSession> streams)
@@ -699,7 +699,7 @@ namespace 破解会让电脑无限重启
 			List<IntPtr> handles = new List<IntPtr>();
 			foreach (EngineSession item in streams)
 			{
-				handles.Add(item.gxh());
+				handles.Add(item.GetHandle());
 			}
 			IntPtr[] array = handles.ToArray();
 			SherpaOnnxDecodeMultipleOnlineStreams(handle.Handle, array, array.Length);
@@ -707,7 +707,7 @@ namespace 破解会让电脑无限重启
 
 		public RecognizerResult GetResult(EngineSession stream)
 		{
-			IntPtr resultHandle = SherpaOnnxGetOnlineStreamResult(handle.Handle, stream.gxh());
+			IntPtr resultHandle = SherpaOnnxGetOnlineStreamResult(handle.Handle, stream.GetHandle());
 			RecognizerResult result = new RecognizerResult(resultHandle);
 			SherpaOnnxDestroyOnlineRecognizerResult(resultHandle);
 			return result;
@@ -715,7 +715,7 @@ namespace 破解会让电脑无限重启
 
 		public void ResetStream(EngineSession stream)
 		{
-			SherpaOnnxOnlineStreamReset(handle.Handle, stream.gxh());
+			SherpaOnnxOnlineStreamReset(handle.Handle, stream.GetHandle());
 		}
 
 		public void Dispose()
@@ -898,7 +898,7 @@ namespace 破解会让电脑无限重启
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		public int HandleResult(ResultHandle result)
 		{
-			sink.kqt(result);
+			sink.RaiseResultReceived(result);
 			return 0;
 		}
 	}

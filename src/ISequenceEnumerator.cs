@@ -2,9 +2,9 @@ namespace 破解会让电脑无限重启;
 
 internal interface ISequenceEnumerator<T>
 {
-    bool krd();
+    bool MoveNext();
 
-    T kre();
+    T GetCurrent();
 
-    void ngr();
+    void Dispose();
 }

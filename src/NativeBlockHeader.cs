@@ -4,19 +4,19 @@ using System.Runtime.InteropServices;
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// AUDIO_VOLUME_NOTIFICATION_DATA: ChannelVolume is the first of pxs floats laid out in place.
+/// AUDIO_VOLUME_NOTIFICATION_DATA: ChannelVolume is the first of Channels floats laid out in place.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 internal struct NativeBlockHeader
 {
-	public Guid pxp;
+	public Guid EventContext;
 
 	[MarshalAs(UnmanagedType.Bool)]
-	public bool pxq;
+	public bool Muted;
 
-	public float pxr;
+	public float MasterVolume;
 
-	public uint pxs;
+	public uint Channels;
 
 	public float ChannelVolume;
 }

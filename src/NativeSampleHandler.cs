@@ -13,20 +13,20 @@ internal sealed class NativeSampleHandler : INativeBlockHandler
 	}
 
 	/// <summary>
-	/// lParam points at a header followed in place by pxs floats, starting at the named field's
+	/// lParam points at a header followed in place by Channels floats, starting at the named field's
 	/// offset. They are copied one by one into a managed array before being handed to the sink.
 	/// </summary>
 	public void Handle(nint lParam)
 	{
 		NativeBlockHeader header = Marshal.PtrToStructure<NativeBlockHeader>(lParam);
-		nint num = Marshal.OffsetOf<NativeBlockHeader>(StringDecryptor.GetString(217939698));
-		nint num2 = lParam + num;
-		float[] array = new float[(int)header.pxs];
-		for (int i = 0; i < (long)header.pxs; i++)
+		nint offset = Marshal.OffsetOf<NativeBlockHeader>(StringDecryptor.GetString(217939698));
+		nint first = lParam + offset;
+		float[] volumes = new float[(int)header.Channels];
+		for (int i = 0; i < header.Channels; i++)
 		{
-			array[i] = Marshal.PtrToStructure<float>(num2 + i * sizeof(float));
+			volumes[i] = Marshal.PtrToStructure<float>(first + i * sizeof(float));
 		}
-		ProfileData value = new ProfileData(header.pxp, header.pxq, header.pxr, array, header.pxp);
-		sink.okl(value);
+		ProfileData value = new ProfileData(header.EventContext, header.Muted, header.MasterVolume, volumes, header.EventContext);
+		sink.RaiseProfileReceived(value);
 	}
 }

@@ -6,7 +6,7 @@ internal sealed class ResultSink
 {
 	public event Action<ResultHandle> ResultReceived;
 
-	public void kqt(ResultHandle result)
+	public void RaiseResultReceived(ResultHandle result)
 	{
 		ResultReceived?.Invoke(result);
 	}

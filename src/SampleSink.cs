@@ -6,7 +6,7 @@ internal sealed class SampleSink
 {
 	public event Action<ProfileData> ProfileReceived;
 
-	public void okl(ProfileData data)
+	public void RaiseProfileReceived(ProfileData data)
 	{
 		ProfileReceived?.Invoke(data);
 	}

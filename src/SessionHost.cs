@@ -21,27 +21,27 @@ internal sealed class SessionHost : IDisposable
         waveIn.RecordingStopped += OnRecordingStopped;
     }
 
-    public static int ptz()
+    public static int GetDeviceCount()
     {
         return WaveInEvent.DeviceCount;
     }
 
-    public static WindowInfo pua(int index)
+    public static WindowInfo GetCapabilities(int index)
     {
         return new WindowInfo(WaveInEvent.GetCapabilities(index).ProductName);
     }
 
-    public void kal()
+    public void StopRecording()
     {
         waveIn.StopRecording();
     }
 
-    public void kan(EventHandler<ErrorEventArgs> handler)
+    public void RemoveErrorOccurred(EventHandler<ErrorEventArgs> handler)
     {
         errorOccurred -= handler;
     }
 
-    public void kap(EventHandler<CompletionEventArgs> handler)
+    public void RemoveRecordingStopped(EventHandler<CompletionEventArgs> handler)
     {
         recordingStopped -= handler;
     }

@@ -45,7 +45,7 @@ internal sealed class SpeakerEmbeddingExtractor : IDisposable
 
     public bool IsReady(EngineSession stream)
     {
-        int num = IsNativeReady(handle.Handle, stream.gxh());
+        int num = IsNativeReady(handle.Handle, stream.GetHandle());
         return num != 0;
     }
 
@@ -53,7 +53,7 @@ internal sealed class SpeakerEmbeddingExtractor : IDisposable
     {
         // The native embedding is copied into managed memory, Dimension() floats long, before the
         // native buffer is freed. The returned array does not depend on native memory.
-        IntPtr ptr = ComputeNativeEmbedding(handle.Handle, stream.gxh());
+        IntPtr ptr = ComputeNativeEmbedding(handle.Handle, stream.GetHandle());
         int num = Dimension();
         float[] array = new float[num];
         Marshal.Copy(ptr, array, 0, num);

@@ -125,7 +125,7 @@ namespace 破解会让电脑无限重启
         private void RtbScrollChanged(object? sender, ScrollChangedEventArgs e)
         {
             object[] args = new object[3] { this, sender, e };
-            AssemblyBootstrap.GetHost().cfz(AssemblyBootstrap.GetResourceStream(), "o&SuriS`aS", args);
+            AssemblyBootstrap.GetHost().Execute(AssemblyBootstrap.GetResourceStream(), "o&SuriS`aS", args);
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace 破解会让电脑无限重启
         private void RebuildTextAndIndex()
         {
             object[] args = new object[1] { this };
-            AssemblyBootstrap.GetHost().cfz(AssemblyBootstrap.GetResourceStream(), ")<BuCiS`aP", args);
+            AssemblyBootstrap.GetHost().Execute(AssemblyBootstrap.GetResourceStream(), ")<BuCiS`aP", args);
         }
 
         /// <summary>
@@ -151,18 +151,18 @@ namespace 破解会让电脑无限重启
         private void ScrollTimer_Tick(object? sender, EventArgs e)
         {
             object[] args = new object[3] { this, sender, e };
-            AssemblyBootstrap.GetHost().cfz(AssemblyBootstrap.GetResourceStream(), "pZ:T#iS`aO", args);
+            AssemblyBootstrap.GetHost().Execute(AssemblyBootstrap.GetResourceStream(), "pZ:T#iS`aO", args);
         }
 
         public static List<string> ListWindowTitles()
         {
             List<string> list = new List<string>();
-            for (int i = 0; i < SessionHost.ptz(); i++)
+            for (int i = 0; i < SessionHost.GetDeviceCount(); i++)
             {
                 try
                 {
-                    WindowInfo info = SessionHost.pua(i);
-                    list.Add(string.Format(StringDecryptor.GetString(217863162), i, info.iep()));
+                    WindowInfo info = SessionHost.GetCapabilities(i);
+                    list.Add(string.Format(StringDecryptor.GetString(217863162), i, info.GetProductName()));
                 }
                 catch
                 {
@@ -176,7 +176,7 @@ namespace 破解会让电脑无限重启
         public Task StartAsync()
         {
             object[] args = new object[1] { this };
-            return (Task)AssemblyBootstrap.GetHost().ciy(AssemblyBootstrap.GetResourceStream(), "", args);
+            return (Task)AssemblyBootstrap.GetHost().ExecuteWithResult(AssemblyBootstrap.GetResourceStream(), "", args);
         }
 
         public void StopRunning()
@@ -188,7 +188,7 @@ namespace 破解会让电脑无限重启
             try
             {
                 _isRunning = false;
-                _sessionHost?.kal();
+                _sessionHost?.StopRecording();
             }
             catch (Exception)
             {
@@ -198,36 +198,36 @@ namespace 破解会让电脑无限重启
         private void SessionErrorHandler(object? sender, ErrorEventArgs e)
         {
             object[] args = new object[3] { this, sender, e };
-            AssemblyBootstrap.GetHost().cfz(AssemblyBootstrap.GetResourceStream(), "(ZjiBiS`b.", args);
+            AssemblyBootstrap.GetHost().Execute(AssemblyBootstrap.GetResourceStream(), "(ZjiBiS`b.", args);
         }
 
         private void YuyinConverterCompletedHandler(object? sender, CompletionEventArgs e)
         {
-            Exception? error = e.nny();
+            Exception? error = e.GetException();
         }
 
         private void HandleRecognizedText(string text, bool isFinal)
         {
             object[] args = new object[3] { this, text, isFinal };
-            AssemblyBootstrap.GetHost().cfz(AssemblyBootstrap.GetResourceStream(), "Mrj-aiS`b/", args);
+            AssemblyBootstrap.GetHost().Execute(AssemblyBootstrap.GetResourceStream(), "Mrj-aiS`b/", args);
         }
 
         private void LoadDocumentBlocks()
         {
             object[] args = new object[1] { this };
-            AssemblyBootstrap.GetHost().cfz(AssemblyBootstrap.GetResourceStream(), "1Zdf^iS`aH", args);
+            AssemblyBootstrap.GetHost().Execute(AssemblyBootstrap.GetResourceStream(), "1Zdf^iS`aH", args);
         }
 
         private TextPointer? GetTextPointerFromCharIndex(int charIndex)
         {
             object[] args = new object[2] { this, charIndex };
-            return (TextPointer)AssemblyBootstrap.GetHost().ciy(AssemblyBootstrap.GetResourceStream(), "", args);
+            return (TextPointer)AssemblyBootstrap.GetHost().ExecuteWithResult(AssemblyBootstrap.GetResourceStream(), "", args);
         }
 
         private void MatchRecognizedText(string text, bool isFinal)
         {
             object[] args = new object[3] { this, text, isFinal };
-            AssemblyBootstrap.GetHost().cfz(AssemblyBootstrap.GetResourceStream(), "5NM\"iiS`bf", args);
+            AssemblyBootstrap.GetHost().Execute(AssemblyBootstrap.GetResourceStream(), "5NM\"iiS`bf", args);
         }
 
         private void HighlightFromTextIndex(int textIndex, int length)
@@ -439,7 +439,7 @@ namespace 破解会让电脑无限重启
             object[] args = new object[4] { this, text, start, 0 };
             try
             {
-                return (int)AssemblyBootstrap.GetHost().ciy(AssemblyBootstrap.GetResourceStream(), "", args);
+                return (int)AssemblyBootstrap.GetHost().ExecuteWithResult(AssemblyBootstrap.GetResourceStream(), "", args);
             }
             finally
             {
@@ -452,7 +452,7 @@ namespace 破解会让电脑无限重启
             object[] args = new object[5] { this, text, start, end, 0 };
             try
             {
-                return (int)AssemblyBootstrap.GetHost().ciy(AssemblyBootstrap.GetResourceStream(), "fAu,WiS`b<", args);
+                return (int)AssemblyBootstrap.GetHost().ExecuteWithResult(AssemblyBootstrap.GetResourceStream(), "fAu,WiS`b<", args);
             }
             finally
             {
@@ -465,7 +465,7 @@ namespace 破解会让电脑无限重启
             object[] args = new object[3] { this, text, 0 };
             try
             {
-                return (int)AssemblyBootstrap.GetHost().ciy(AssemblyBootstrap.GetResourceStream(), "&oj-SiS`b*", args);
+                return (int)AssemblyBootstrap.GetHost().ExecuteWithResult(AssemblyBootstrap.GetResourceStream(), "&oj-SiS`b*", args);
             }
             finally
             {
@@ -487,7 +487,7 @@ namespace 破解会让电脑无限重启
         private void ApplySelectedPersistentHighlight(int startCharIndex, int length)
         {
             object[] args = new object[3] { this, startCharIndex, length };
-            AssemblyBootstrap.GetHost().cfz(AssemblyBootstrap.GetResourceStream(), "`8p+DiS`bC", args);
+            AssemblyBootstrap.GetHost().Execute(AssemblyBootstrap.GetResourceStream(), "`8p+DiS`bC", args);
         }
 
         // 清除单一句子的高亮显示
@@ -517,8 +517,8 @@ namespace 破解会让电脑无限重启
             // 释放各组件
             if (_sessionHost != null)
             {
-                _sessionHost.kan(new EventHandler<ErrorEventArgs>(SessionErrorHandler));
-                _sessionHost.kap(new EventHandler<CompletionEventArgs>(YuyinConverterCompletedHandler));
+                _sessionHost.RemoveErrorOccurred(new EventHandler<ErrorEventArgs>(SessionErrorHandler));
+                _sessionHost.RemoveRecordingStopped(new EventHandler<CompletionEventArgs>(YuyinConverterCompletedHandler));
                 _sessionHost.Dispose();
                 _sessionHost = null;
             }
@@ -555,25 +555,25 @@ namespace 破解会让电脑无限重启
         private sealed class EngineConfigurator
         {
             public TextScroller owner;
-            public string modelPath;
-            public string vocabularyPath;
-            public string configPath;
-            public string languageCode;
+            public string encoderPath;
+            public string decoderPath;
+            public string joinerPath;
+            public string tokensPath;
 
             internal void BuildEngineConfig()
             {
                 EngineOptions options = new EngineOptions();
-                options.qgz.pwx.ijp = modelPath;
-                options.qgz.pwx.ijq = vocabularyPath;
-                options.qgz.pwx.ijr = configPath;
-                options.qgz.pxa = languageCode;
-                options.qgz.pxb = 1;
-                options.qgz.pxd = 0;
-                options.qha = StringDecryptor.GetString(217943004);
-                options.qhc = 1;
-                options.qhd = 2.4f;
-                options.qhe = 1.2f;
-                options.qhf = 20f;
+                options.ModelConfig.Transducer.Encoder = encoderPath;
+                options.ModelConfig.Transducer.Decoder = decoderPath;
+                options.ModelConfig.Transducer.Joiner = joinerPath;
+                options.ModelConfig.Tokens = tokensPath;
+                options.ModelConfig.NumThreads = 1;
+                options.ModelConfig.Debug = 0;
+                options.DecodingMethod = StringDecryptor.GetString(217943004);
+                options.EnableEndpoint = 1;
+                options.Rule1MinTrailingSilence = 2.4f;
+                options.Rule2MinTrailingSilence = 1.2f;
+                options.Rule3MinUtteranceLength = 20f;
                 owner._recognizer = new OnlineRecognizer(options);
                 owner._session = owner._recognizer.CreateStream();
             }
@@ -663,7 +663,7 @@ namespace 破解会让电脑无限重启
                 object[] args = new object[1] { this };
                 try
                 {
-                    AssemblyBootstrap.GetHost().cfz(AssemblyBootstrap.GetResourceStream(), "%cum9iS`b\"", args);
+                    AssemblyBootstrap.GetHost().Execute(AssemblyBootstrap.GetResourceStream(), "%cum9iS`b\"", args);
                 }
                 finally
                 {

@@ -9,7 +9,7 @@ internal readonly struct WindowInfo
         this.productName = productName;
     }
 
-    public string iep()
+    public string GetProductName()
     {
         return productName;
     }

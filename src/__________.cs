@@ -297,48 +297,48 @@ namespace 破解会让电脑无限重启 {
         }
     }
     internal sealed class ProfileData {
-        private readonly System.Guid identifier;
-        private readonly bool isFlagged;
-        private readonly System.Guid groupId;
-        private readonly float weight;
-        private readonly int length;
-        private readonly float[] values;
+        private readonly System.Guid eventContext;
+        private readonly bool muted;
+        private readonly System.Guid guid;
+        private readonly float masterVolume;
+        private readonly int channelCount;
+        private readonly float[] channelVolumes;
 
         /// <summary>
-        /// Stores the caller's array itself, so later edits to its elements show through GetValues.
-        /// A null array throws at values.Length.
+        /// Stores the caller's array itself, so later edits to its elements show through
+        /// GetChannelVolumes. A null array throws at channelVolumes.Length.
         /// </summary>
-        public ProfileData(System.Guid identifier, bool isFlagged, float weight, float[] values, System.Guid groupId) {
-            this.identifier = identifier;
-            this.isFlagged = isFlagged;
-            this.weight = weight;
-            length = values.Length;
-            this.values = values;
-            this.groupId = groupId;
+        public ProfileData(System.Guid eventContext, bool muted, float masterVolume, float[] channelVolumes, System.Guid guid) {
+            this.eventContext = eventContext;
+            this.muted = muted;
+            this.masterVolume = masterVolume;
+            channelCount = channelVolumes.Length;
+            this.channelVolumes = channelVolumes;
+            this.guid = guid;
         }
 
-        public System.Guid GetIdentifier() {
-            return identifier;
+        public System.Guid GetEventContext() {
+            return eventContext;
         }
 
-        public bool GetIsFlagged() {
-            return isFlagged;
+        public bool GetMuted() {
+            return muted;
         }
 
-        public System.Guid GetGroupId() {
-            return groupId;
+        public System.Guid GetGuid() {
+            return guid;
         }
 
-        public float GetWeight() {
-            return weight;
+        public float GetMasterVolume() {
+            return masterVolume;
         }
 
-        public int GetLength() {
-            return length;
+        public int GetChannelCount() {
+            return channelCount;
         }
 
-        public float[] GetValues() {
-            return values;
+        public float[] GetChannelVolumes() {
+            return channelVolumes;
         }
     }
     internal struct FloatPair {

@@ -19,17 +19,17 @@ internal static class art
             return this;
         }
 
-        public bool krd()
+        public bool MoveNext()
         {
             return false;
         }
 
-        public int kre()
+        public int GetCurrent()
         {
             return nhq;
         }
 
-        public void ngr()
+        public void Dispose()
         {
         }
     }

@@ -22,11 +22,11 @@ public class SpeechTests
 	private static EngineOptions Options(int endpoint)
 	{
 		EngineOptions options = new EngineOptions();
-		options.qgz.pxb = 1;
-		options.qhc = endpoint;
-		options.qhd = 2.4f;
-		options.qhe = 1.2f;
-		options.qhf = 20f;
+		options.ModelConfig.NumThreads = 1;
+		options.EnableEndpoint = endpoint;
+		options.Rule1MinTrailingSilence = 2.4f;
+		options.Rule2MinTrailingSilence = 1.2f;
+		options.Rule3MinUtteranceLength = 20f;
 		return options;
 	}
 
