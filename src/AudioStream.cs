@@ -2,7 +2,7 @@ namespace 破解会让电脑无限重启;
 
 internal abstract class AudioStream
 {
-	public abstract long edl();
+	public abstract long GetLength();
 
-	public abstract WaveFormat edm();
+	public abstract WaveFormat GetWaveFormat();
 }

@@ -27,7 +27,7 @@ internal class BinaryValueBase : MidiEvent
 	/// <summary>
 	/// A VersionInfo type reads its own data; any other type keeps its data bytes for WriteTo.
 	/// </summary>
-	public static BinaryValueBase itg(BinaryReader br)
+	public static BinaryValueBase Read(BinaryReader br)
 	{
 		ChunkKind type = (ChunkKind)br.ReadByte();
 		int size = ReadVariableLength(br);
@@ -46,7 +46,7 @@ internal class BinaryValueBase : MidiEvent
 		return result;
 	}
 
-	public ChunkKind itf()
+	public ChunkKind GetKind()
 	{
 		return kind;
 	}

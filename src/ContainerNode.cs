@@ -1,8 +1,8 @@
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// A node with children kept as a linked list: rjl is the first child, rjm the last, and each
-/// child's rji leads to the next. Objects and arrays are plain ContainerNodes of that type.
+/// A node with children kept as a linked list: First is the first child, Last the last, and each
+/// child's Next leads to the next. Objects and arrays are plain ContainerNodes of that type.
 /// </summary>
 internal class ContainerNode : JsonContainer
 {
@@ -11,9 +11,9 @@ internal class ContainerNode : JsonContainer
     {
     }
 
-    public JsonContainer rjl { get; private set; }
+    public JsonContainer First { get; private set; }
 
-    public JsonContainer rjm { get; private set; }
+    public JsonContainer Last { get; private set; }
 
     /// <summary>
     /// Appends child as the last child and sets its parent. The child must not belong to another
@@ -21,16 +21,16 @@ internal class ContainerNode : JsonContainer
     /// </summary>
     public void Add(JsonContainer child)
     {
-        child.rjh = this;
-        if (rjm == null)
+        child.Parent = this;
+        if (Last == null)
         {
-            rjl = child;
+            First = child;
         }
         else
         {
-            rjm.rji = child;
+            Last.Next = child;
         }
 
-        rjm = child;
+        Last = child;
     }
 }

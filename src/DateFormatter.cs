@@ -9,7 +9,7 @@ internal static class DateFormatter
     /// Local and Utc convert a value of the other kind and label an Unspecified one without
     /// shifting it. Unspecified drops the kind; RoundtripKind keeps the value as it is.
     /// </summary>
-    public static DateTime mie(DateTime value, DateTimeZoneHandling timeZone)
+    public static DateTime ApplyTimeZoneHandling(DateTime value, DateTimeZoneHandling timeZone)
     {
         switch (timeZone)
         {

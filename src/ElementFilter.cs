@@ -13,16 +13,16 @@ internal abstract class ElementFilter
     /// </summary>
     public static JsonContainer GetNextValue(JsonContainer originalParent, ContainerNode container, JsonContainer value)
     {
-        if (container != null && container.rjl != null)
+        if (container != null && container.First != null)
         {
-            return container.rjl;
+            return container.First;
         }
 
-        for (JsonContainer node = value; node != null && (object)node != (object)originalParent; node = node.rjh)
+        for (JsonContainer node = value; node != null && node != originalParent; node = node.Parent)
         {
-            if (node.rji != null)
+            if (node.Next != null)
             {
-                return node.rji;
+                return node.Next;
             }
         }
 

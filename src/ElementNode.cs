@@ -18,7 +18,7 @@ internal sealed class ElementNode : ContainerNode
     {
         get
         {
-            return rjl;
+            return First;
         }
     }
 

@@ -3,8 +3,8 @@ using System;
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// One serialization failure: kbp() the error, kbn() whether it was traced, kbt() whether a
-/// handler marked it handled.
+/// One serialization failure: GetError() the error, GetTraced() whether it was traced, GetHandled()
+/// whether a handler marked it handled.
 /// </summary>
 internal sealed class EventSource
 {
@@ -28,22 +28,22 @@ internal sealed class EventSource
         this.error = error;
     }
 
-    public Exception kbp()
+    public Exception GetError()
     {
         return error;
     }
 
-    public bool kbn()
+    public bool GetTraced()
     {
         return traced;
     }
 
-    public void kbo(bool value)
+    public void SetTraced(bool value)
     {
         traced = value;
     }
 
-    public bool kbt()
+    public bool GetHandled()
     {
         return handled;
     }

@@ -4,7 +4,7 @@ internal sealed class FallbackOptions
 {
     public Severity? Severity;
 
-    public Severity? msv()
+    public Severity? GetSeverity()
     {
         return Severity;
     }

@@ -25,7 +25,7 @@ internal abstract class FaultTrackingBase
     {
         Guards.RequireNotNull(reader, StringDecryptor.GetString(217955942));
         context = reader;
-        trace = reader.rlj;
+        trace = reader.TraceWriter;
     }
 
     internal ObjectCache<string, object> GetErrorCache()
@@ -44,13 +44,13 @@ internal abstract class FaultTrackingBase
     /// </summary>
     protected Severity ResolveSeverity(FallbackOptions contract, RequestOptions attributes)
     {
-        Severity? severity = attributes.mpj();
+        Severity? severity = attributes.GetSeverity();
         if (!severity.HasValue)
         {
-            Severity? fallback = contract?.msv();
+            Severity? fallback = contract?.GetSeverity();
             if (!fallback.HasValue)
             {
-                return context.pnh;
+                return context.DefaultSeverity;
             }
 
             return fallback.GetValueOrDefault();
@@ -68,7 +68,7 @@ internal abstract class FaultTrackingBase
 
         // The in-flight failure must wrap this exact exception object. A different exception
         // arriving before ClearFailure throws.
-        if ((object)currentFailure.kbp() != (object)ex)
+        if (currentFailure.GetError() != ex)
         {
             throw new InvalidOperationException(StringDecryptor.GetString(217954632));
         }
@@ -94,15 +94,15 @@ internal abstract class FaultTrackingBase
         EventSource failure = GetFailure(o, name, message, ex);
         if (trace != null)
         {
-            // kbo(true) marks the failure as logged, so reporting the same exception again as it
-            // passes outward does not log it twice.
-            if (trace.khh() >= TraceLevel.Error && !failure.kbn())
+            // SetTraced(true) marks the failure as logged, so reporting the same exception again as
+            // it passes outward does not log it twice.
+            if (trace.GetLevelFilter() >= TraceLevel.Error && !failure.GetTraced())
             {
-                failure.kbo(true);
+                failure.SetTraced(true);
                 string message2 = GetType() == typeof(DefaultHandler) ? StringDecryptor.GetString(217954343) : StringDecryptor.GetString(217954753);
                 if (member != null)
                 {
-                    message2 = string.Concat(message2, StringDecryptor.GetString(217908100), member.kjr()?.ToString());
+                    message2 = string.Concat(message2, StringDecryptor.GetString(217908100), member.GetUnderlyingType()?.ToString());
                 }
 
                 message2 = string.Concat(message2, StringDecryptor.GetString(217954319), ex.Message);
@@ -110,26 +110,26 @@ internal abstract class FaultTrackingBase
                 // SerializationException.
                 if (!(ex is SerializationException))
                 {
-                    message2 = LogFormatter.qrf(reader, message, message2);
+                    message2 = LogFormatter.FormatMessage(reader, message, message2);
                 }
 
-                trace.khj(TraceLevel.Error, message2, ex);
+                trace.Trace(TraceLevel.Error, message2, ex);
             }
         }
 
         if (member != null && o != null)
         {
-            member.kkn(o, context.ncw(), failure);
+            member.InvokeOnError(o, context.GetContext(), failure);
         }
 
         // The result is read after the event is raised, so it reflects any change made while
         // handling it.
-        if (!failure.kbt())
+        if (!failure.GetHandled())
         {
-            context.pos(new PayloadEventArgs(o, failure));
+            context.RaiseError(new PayloadEventArgs(o, failure));
         }
 
-        return failure.kbt();
+        return failure.GetHandled();
     }
 
     /// <summary>

@@ -40,7 +40,7 @@ internal sealed class FloatSampleReader : SampleProvider
 	{
 		if (position < samplesAvailable)
 		{
-			float[] samples = sampleBuffer.kdq();
+			float[] samples = sampleBuffer.GetFloatBuffer();
 			left = samples[position++];
 			right = left;
 			return true;

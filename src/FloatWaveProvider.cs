@@ -25,7 +25,7 @@ internal sealed class FloatWaveProvider : SourceStream2
 		// bytes. A remainder below 4 bytes is dropped.
 		int num = count / 4;
 		SampleBuffer sampleBuffer = new SampleBuffer(buffer);
-		return sampleProvider.ReadSamples(sampleBuffer.kdq(), offset / 4, num) * 4;
+		return sampleProvider.ReadSamples(sampleBuffer.GetFloatBuffer(), offset / 4, num) * 4;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]

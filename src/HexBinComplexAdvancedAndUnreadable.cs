@@ -735,9 +735,9 @@ namespace 破解会让电脑无限重启
 	{
 		public static TimeSpan GetDuration(this AudioStream stream)
 		{
-			long length = stream.edl();
-			int channels = stream.edm().GetChannels();
-			return TimeSpan.FromMilliseconds(length / (channels * stream.edm().GetBitsPerSample() / 8) * 1000d / stream.edm().GetSampleRate());
+			long length = stream.GetLength();
+			int channels = stream.GetWaveFormat().GetChannels();
+			return TimeSpan.FromMilliseconds(length / (channels * stream.GetWaveFormat().GetBitsPerSample() / 8) * 1000d / stream.GetWaveFormat().GetSampleRate());
 		}
 	}
 

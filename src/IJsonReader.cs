@@ -1,14 +1,14 @@
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// Line information of a JSON source: krg() whether it is known, krh() the line, kri() the
-/// position in that line.
+/// Line information of a JSON source: HasLineInfo() whether it is known, GetLineNumber() the line,
+/// GetLinePosition() the position in that line.
 /// </summary>
 internal interface IJsonReader
 {
-    bool krg();
+    bool HasLineInfo();
 
-    int krh();
+    int GetLineNumber();
 
-    int kri();
+    int GetLinePosition();
 }

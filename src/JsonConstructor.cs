@@ -1,15 +1,15 @@
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// A constructor call such as new Date(0): rgq is the name, the arguments are its children.
+/// A constructor call such as new Date(0): Name is the name, the arguments are its children.
 /// </summary>
 internal sealed class JsonConstructor : ContainerNode
 {
     public JsonConstructor(string name)
         : base(JsonType.Constructor)
     {
-        rgq = name;
+        Name = name;
     }
 
-    public string rgq { get; }
+    public string Name { get; }
 }

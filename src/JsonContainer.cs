@@ -1,7 +1,7 @@
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// A node of an in-memory JSON tree. rjh is the parent and rji the next sibling; both are set
+/// A node of an in-memory JSON tree. Parent is the parent and Next the next sibling; both are set
 /// when the node is added to a ContainerNode.
 /// </summary>
 internal abstract class JsonContainer : IJsonReader
@@ -21,20 +21,20 @@ internal abstract class JsonContainer : IJsonReader
         }
     }
 
-    public JsonContainer rji { get; internal set; }
+    public JsonContainer Next { get; internal set; }
 
-    public ContainerNode rjh { get; internal set; }
+    public ContainerNode Parent { get; internal set; }
 
     /// <summary>
     /// Property names joined by '.', and [index] for the items of arrays and constructors, from
     /// the root down to this node: a.b[0].
     /// </summary>
-    public string lpf()
+    public string GetPath()
     {
         string path = string.Empty;
         // Parts are prepended: a '.' goes in front of a name that already follows, not of an index.
         bool startsWithName = false;
-        for (JsonContainer node = this; node != null; node = node.rjh)
+        for (JsonContainer node = this; node != null; node = node.Parent)
         {
             string part;
             ElementNode element = node as ElementNode;
@@ -42,9 +42,9 @@ internal abstract class JsonContainer : IJsonReader
             {
                 part = element.GetName();
             }
-            else if (node.rjh != null && (node.rjh.Type == JsonType.Array || node.rjh.Type == JsonType.Constructor))
+            else if (node.Parent != null && (node.Parent.Type == JsonType.Array || node.Parent.Type == JsonType.Constructor))
             {
-                part = string.Concat("[", IndexOf(node.rjh, node).ToString(), "]");
+                part = string.Concat("[", IndexOf(node.Parent, node).ToString(), "]");
             }
             else
             {
@@ -61,7 +61,7 @@ internal abstract class JsonContainer : IJsonReader
     private static int IndexOf(ContainerNode parent, JsonContainer child)
     {
         int index = 0;
-        for (JsonContainer item = parent.rjl; item != child; item = item.rji)
+        for (JsonContainer item = parent.First; item != child; item = item.Next)
         {
             index++;
         }
@@ -69,17 +69,17 @@ internal abstract class JsonContainer : IJsonReader
         return index;
     }
 
-    bool IJsonReader.krg()
+    bool IJsonReader.HasLineInfo()
     {
         return false;
     }
 
-    int IJsonReader.krh()
+    int IJsonReader.GetLineNumber()
     {
         return 0;
     }
 
-    int IJsonReader.kri()
+    int IJsonReader.GetLinePosition()
     {
         return 0;
     }

@@ -39,12 +39,12 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
     }
 
     /// <summary>
-    /// While npe() is zero, the first call yields the root and any repeat returns false. After
-    /// that, current being null means the read has finished.
+    /// While GetState() is Start, the first call yields the root and any repeat returns false.
+    /// After that, current being null means the read has finished.
     /// </summary>
     public override bool Read()
     {
-        if ((int)npe() != 0)
+        if (GetState() != State.Start)
         {
             if (current == null)
             {
@@ -54,7 +54,7 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
             ContainerNode container = current as ContainerNode;
             // Leaf nodes, and containers whose end token was just emitted (parent equals the
             // container), move on to the next sibling. Other containers are entered.
-            if (container == null || (object)parent == (object)container)
+            if (container == null || parent == container)
             {
                 return ReadOver(current);
             }
@@ -62,7 +62,7 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
             return ReadInto(container);
         }
 
-        if ((object)current == (object)root)
+        if (current == root)
         {
             return false;
         }
@@ -75,23 +75,23 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
     private bool ReadOver(JsonContainer token)
     {
         // Finishing the root always ends the read, even if the root node has siblings.
-        if ((object)token == (object)root)
+        if (token == root)
         {
             return ReadToEnd();
         }
 
-        JsonContainer next = token.rji;
-        // A null next, a next equal to the token itself, or the token being its parent's rjm all
+        JsonContainer next = token.Next;
+        // A null next, a next equal to the token itself, or the token being its parent's Last all
         // end the sibling run, so the parent's end token comes next. With no parent, the read
         // ends.
-        if (next == null || (object)next == (object)token || (object)token == (object)token.rjh.rjm)
+        if (next == null || next == token || token == token.Parent.Last)
         {
-            if (token.rjh == null)
+            if (token.Parent == null)
             {
                 return ReadToEnd();
             }
 
-            return SetEnd(token.rjh);
+            return SetEnd(token.Parent);
         }
 
         current = next;
@@ -105,7 +105,7 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
     private bool ReadToEnd()
     {
         current = null;
-        nql(JsonToken.None);
+        SetToken(JsonToken.None);
         return false;
     }
 
@@ -125,12 +125,12 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
                 return null;
         }
 
-        throw JsonErrorFactory.jrb(StringDecryptor.GetString(217970615), container.Type, StringDecryptor.GetString(217956972));
+        throw JsonErrorFactory.CreateArgumentOutOfRangeException(StringDecryptor.GetString(217970615), container.Type, StringDecryptor.GetString(217956972));
     }
 
     private bool ReadInto(ContainerNode container)
     {
-        JsonContainer first = container.rjl;
+        JsonContainer first = container.First;
         // An empty container yields its end token right after its start: {} gives StartObject,
         // then EndObject.
         if (first == null)
@@ -149,7 +149,7 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
         JsonToken? endToken = GetEndToken(container);
         if (endToken.HasValue)
         {
-            nql(endToken.GetValueOrDefault());
+            SetToken(endToken.GetValueOrDefault());
             // Pointing both current and parent at the container records that its end was emitted.
             // The next Read therefore steps over it instead of entering it again.
             current = container;
@@ -165,76 +165,76 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
         switch (node.Type)
         {
             case JsonType.Object:
-                nql(JsonToken.StartObject);
+                SetToken(JsonToken.StartObject);
                 return;
             case JsonType.Array:
-                nql(JsonToken.StartArray);
+                SetToken(JsonToken.StartArray);
                 return;
             case JsonType.Constructor:
-                nql(JsonToken.StartConstructor, ((JsonConstructor)(object)node).rgq);
+                SetToken(JsonToken.StartConstructor, ((JsonConstructor)node).Name);
                 return;
             case JsonType.Property:
-                nql(JsonToken.PropertyName, ((ElementNode)(object)node).GetName());
+                SetToken(JsonToken.PropertyName, ((ElementNode)node).GetName());
                 return;
             case JsonType.Comment:
-                nql(JsonToken.Comment, ((JsonLiteral)node).Value);
+                SetToken(JsonToken.Comment, ((JsonLiteral)node).Value);
                 return;
             case JsonType.Integer:
-                nql(JsonToken.Integer, ((JsonLiteral)node).Value);
+                SetToken(JsonToken.Integer, ((JsonLiteral)node).Value);
                 return;
             case JsonType.Float:
-                nql(JsonToken.Float, ((JsonLiteral)node).Value);
+                SetToken(JsonToken.Float, ((JsonLiteral)node).Value);
                 return;
             case JsonType.String:
-                nql(JsonToken.String, ((JsonLiteral)node).Value);
+                SetToken(JsonToken.String, ((JsonLiteral)node).Value);
                 return;
             case JsonType.Boolean:
-                nql(JsonToken.Boolean, ((JsonLiteral)node).Value);
+                SetToken(JsonToken.Boolean, ((JsonLiteral)node).Value);
                 return;
             case JsonType.Null:
-                nql(JsonToken.Null, ((JsonLiteral)node).Value);
+                SetToken(JsonToken.Null, ((JsonLiteral)node).Value);
                 return;
             case JsonType.Undefined:
-                nql(JsonToken.Undefined, ((JsonLiteral)node).Value);
+                SetToken(JsonToken.Undefined, ((JsonLiteral)node).Value);
                 return;
             case JsonType.Date:
                 {
                     object value = ((JsonLiteral)node).Value;
-                    // A DateTime value is formatted with npj() before it becomes the token value;
-                    // any other value passes through unchanged.
+                    // A DateTime value is formatted with GetDateTimeZoneHandling() before it
+                    // becomes the token value; any other value passes through unchanged.
                     if (value is DateTime dateTime)
                     {
-                        value = DateFormatter.mie(dateTime, npj());
+                        value = DateFormatter.ApplyTimeZoneHandling(dateTime, GetDateTimeZoneHandling());
                     }
 
-                    nql(JsonToken.Date, value);
+                    SetToken(JsonToken.Date, value);
                     return;
                 }
             case JsonType.Raw:
-                nql(JsonToken.Raw, ((JsonLiteral)node).Value);
+                SetToken(JsonToken.Raw, ((JsonLiteral)node).Value);
                 return;
             case JsonType.Bytes:
-                nql(JsonToken.Bytes, ((JsonLiteral)node).Value);
+                SetToken(JsonToken.Bytes, ((JsonLiteral)node).Value);
                 return;
             // Guid, Uri and TimeSpan values all surface as String tokens. A null value gives a
             // null string.
             case JsonType.Guid:
-                nql(JsonToken.String, SafeToString(((JsonLiteral)node).Value));
+                SetToken(JsonToken.String, SafeToString(((JsonLiteral)node).Value));
                 return;
             case JsonType.Uri:
                 {
                     object value = ((JsonLiteral)node).Value;
                     Uri uri = value as Uri;
                     // A Uri keeps its original text rather than its normalised ToString form.
-                    nql(JsonToken.String, uri != null ? uri.OriginalString : SafeToString(value));
+                    SetToken(JsonToken.String, uri != null ? uri.OriginalString : SafeToString(value));
                     return;
                 }
             case JsonType.TimeSpan:
-                nql(JsonToken.String, SafeToString(((JsonLiteral)node).Value));
+                SetToken(JsonToken.String, SafeToString(((JsonLiteral)node).Value));
                 return;
         }
 
-        throw JsonErrorFactory.jrb(StringDecryptor.GetString(217970615), node.Type, StringDecryptor.GetString(217956938));
+        throw JsonErrorFactory.CreateArgumentOutOfRangeException(StringDecryptor.GetString(217970615), node.Type, StringDecryptor.GetString(217956938));
     }
 
     private string SafeToString(object value)
@@ -251,20 +251,20 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
     /// Line info comes from the current node, and only once reading has started; otherwise the
     /// answer is false or 0.
     /// </summary>
-    bool IJsonReader.krg()
+    bool IJsonReader.HasLineInfo()
     {
-        if ((int)npe() == 0)
+        if (GetState() == State.Start)
         {
             return false;
         }
 
         IJsonReader lineInfo = current;
-        return lineInfo != null && lineInfo.krg();
+        return lineInfo != null && lineInfo.HasLineInfo();
     }
 
-    int IJsonReader.krh()
+    int IJsonReader.GetLineNumber()
     {
-        if ((int)npe() == 0)
+        if (GetState() == State.Start)
         {
             return 0;
         }
@@ -272,15 +272,15 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
         IJsonReader lineInfo = current;
         if (lineInfo != null)
         {
-            return lineInfo.krh();
+            return lineInfo.GetLineNumber();
         }
 
         return 0;
     }
 
-    int IJsonReader.kri()
+    int IJsonReader.GetLinePosition()
     {
-        if ((int)npe() == 0)
+        if (GetState() == State.Start)
         {
             return 0;
         }
@@ -288,7 +288,7 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
         IJsonReader lineInfo = current;
         if (lineInfo != null)
         {
-            return lineInfo.kri();
+            return lineInfo.GetLinePosition();
         }
 
         return 0;
@@ -297,8 +297,8 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
     /// <summary>
     /// Prefixes the relative path with initialPath, which is computed from the root on first use
     /// when none was given. An index path is joined directly: "a.b" plus "[0]" gives "a.b[0]". Any
-    /// other path is joined with a separator. When nxy holds for the relative path, initialPath is
-    /// returned alone.
+    /// other path is joined with a separator. When IsNullOrEmpty holds for the relative path,
+    /// initialPath is returned alone.
     /// </summary>
     [SpecialName]
     public override string Path()
@@ -306,17 +306,17 @@ internal sealed class JsonTokenReader : JsonWriterBase, IJsonReader
         string text = base.Path();
         if (initialPath == null)
         {
-            initialPath = root.lpf();
+            initialPath = root.GetPath();
         }
 
-        if (!StringFormatter.nxy(initialPath))
+        if (!StringFormatter.IsNullOrEmpty(initialPath))
         {
-            if (StringFormatter.nxy(text))
+            if (StringFormatter.IsNullOrEmpty(text))
             {
                 return initialPath;
             }
 
-            if (StringFormatter.nyn(text, '['))
+            if (StringFormatter.StartsWith(text, '['))
             {
                 text = string.Concat(initialPath, text);
             }

@@ -6,7 +6,7 @@ namespace 破解会让电脑无限重启;
 
 /// <summary>
 /// Base of the token readers, despite its name. A subclass's Read() reports each token through
-/// nql, which records the token and its value and keeps the path of the current token.
+/// SetToken, which records the token and its value and keeps the path of the current token.
 /// </summary>
 internal abstract class JsonWriterBase
 {
@@ -26,26 +26,26 @@ internal abstract class JsonWriterBase
 
     public abstract bool Read();
 
-    public State npe()
+    public State GetState()
     {
         return state;
     }
 
-    public DateTimeZoneHandling npj()
+    public DateTimeZoneHandling GetDateTimeZoneHandling()
     {
         return DateTimeZoneHandling.RoundtripKind;
     }
 
-    protected void nql(JsonToken newToken)
+    protected void SetToken(JsonToken newToken)
     {
-        nql(newToken, null);
+        SetToken(newToken, null);
     }
 
     /// <summary>
     /// Start tokens open a scope and end tokens close it. A property name is kept on the
     /// enclosing object's scope, and each item inside an array or constructor moves its index on.
     /// </summary>
-    protected void nql(JsonToken newToken, object newValue)
+    protected void SetToken(JsonToken newToken, object newValue)
     {
         token = newToken;
         value = newValue;

@@ -5,12 +5,12 @@ internal static class LogFormatter
     /// <summary>
     /// Appends the path, then the line and position when lineInfo knows them.
     /// </summary>
-    public static string qrf(IJsonReader lineInfo, string path, string message)
+    public static string FormatMessage(IJsonReader lineInfo, string path, string message)
     {
         string text = string.Concat(message, " Path: ", path);
-        if (lineInfo != null && lineInfo.krg())
+        if (lineInfo != null && lineInfo.HasLineInfo())
         {
-            text = string.Concat(text, ", line ", lineInfo.krh().ToString(), ", position ", lineInfo.kri().ToString());
+            text = string.Concat(text, ", line ", lineInfo.GetLineNumber().ToString(), ", position ", lineInfo.GetLinePosition().ToString());
         }
 
         return string.Concat(text, ".");

@@ -148,10 +148,10 @@ internal partial class MidiEvent : ICloneable
 			result = new MidiEvent();
 			break;
 		case MidiStatus.Sysex:
-			result = SysexEvent.pyw(br);
+			result = SysexEvent.Read(br);
 			break;
 		case MidiStatus.MetaEvent:
-			result = BinaryValueBase.itg(br);
+			result = BinaryValueBase.Read(br);
 			break;
 		default:
 			throw new FormatException(string.Format(StringDecryptor.GetString(217924164), (byte)command));
@@ -222,12 +222,12 @@ internal partial class MidiEvent : ICloneable
 		{
 			return false;
 		}
-		// A NoteOn whose jot() is zero also counts as a note-off.
+		// A NoteOn whose GetVelocity() is zero also counts as a note-off.
 		if (value.GetStatus() != MidiStatus.NoteOn)
 		{
 			return value.GetStatus() == MidiStatus.NoteOff;
 		}
-		return ((NoteEvent)value).jot() == 0;
+		return ((NoteEvent)value).GetVelocity() == 0;
 	}
 
 	public static bool IsNoteOn(MidiEvent value)
@@ -240,7 +240,7 @@ internal partial class MidiEvent : ICloneable
 		{
 			return false;
 		}
-		return ((NoteEvent)value).jot() > 0;
+		return ((NoteEvent)value).GetVelocity() > 0;
 	}
 
 	public static bool IsEndOfTrack(MidiEvent value)
@@ -250,7 +250,7 @@ internal partial class MidiEvent : ICloneable
 			BinaryValueBase metaEvent = value as BinaryValueBase;
 			if (metaEvent != null)
 			{
-				return metaEvent.itf() == ChunkKind.EndTrack;
+				return metaEvent.GetKind() == ChunkKind.EndTrack;
 			}
 		}
 		return false;

@@ -21,7 +21,7 @@ internal class NoteEvent : MidiEvent
 		velocity = br.ReadByte();
 	}
 
-	public int jot()
+	public int GetVelocity()
 	{
 		return velocity;
 	}

@@ -4,7 +4,7 @@ internal sealed class RequestOptions
 {
     public Severity? Severity;
 
-    public Severity? mpj()
+    public Severity? GetSeverity()
     {
         return Severity;
     }

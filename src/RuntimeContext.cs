@@ -4,25 +4,26 @@ using System.Runtime.Serialization;
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// Serializer settings seen by FaultTrackingBase: rlj the trace writer (may be null), pnh the
-/// default severity, and the Error event raised by pos for each failure not yet handled.
+/// Serializer settings seen by FaultTrackingBase: TraceWriter the trace writer (may be null),
+/// DefaultSeverity the default severity, and the Error event raised by RaiseError for each failure
+/// not yet handled.
 /// </summary>
 internal sealed class RuntimeContext
 {
-    public TraceWriter rlj;
+    public TraceWriter TraceWriter;
 
-    public Severity pnh;
+    public Severity DefaultSeverity;
 
     private readonly StreamingContext streamingContext = new StreamingContext();
 
     public event EventHandler<PayloadEventArgs> Error;
 
-    public StreamingContext ncw()
+    public StreamingContext GetContext()
     {
         return streamingContext;
     }
 
-    public void pos(PayloadEventArgs e)
+    public void RaiseError(PayloadEventArgs e)
     {
         Error?.Invoke(this, e);
     }

@@ -23,12 +23,12 @@ internal class SerializerBase
         }
     }
 
-    public Type kjr()
+    public Type GetUnderlyingType()
     {
         return type;
     }
 
-    public void kkn(object o, StreamingContext context, EventSource errorContext)
+    public void InvokeOnError(object o, StreamingContext context, EventSource errorContext)
     {
         foreach (Action<object, StreamingContext, EventSource> callback in errorCallbacks)
         {

@@ -10,7 +10,7 @@ internal class SysexEvent : MidiEvent
 	/// <summary>
 	/// Reads the bytes after 0xF0 up to and including the closing 0xF7; WriteTo writes them back as read.
 	/// </summary>
-	public static SysexEvent pyw(BinaryReader br)
+	public static SysexEvent Read(BinaryReader br)
 	{
 		List<byte> bytes = new List<byte>();
 		byte b;

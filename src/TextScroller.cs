@@ -287,7 +287,7 @@ namespace 破解会让电脑无限重启
             int blockStart = 0;
             foreach (BlockEntry entry in _blockPositions)
             {
-                if ((object)entry.Block == block)
+                if (entry.Block == block)
                 {
                     blockStart = entry.MatchIndex;
                     break;

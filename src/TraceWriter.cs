@@ -4,11 +4,12 @@ using System.Diagnostics;
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// Receives trace messages: khh() is the most detailed level it wants, khj writes one message.
+/// Receives trace messages: GetLevelFilter() is the most detailed level it wants, Trace writes one
+/// message.
 /// </summary>
 internal interface TraceWriter
 {
-    TraceLevel khh();
+    TraceLevel GetLevelFilter();
 
-    void khj(TraceLevel level, string message, Exception ex);
+    void Trace(TraceLevel level, string message, Exception ex);
 }

@@ -59,9 +59,9 @@ public class AudioTests
 
     private sealed class FixedStream : AudioStream
     {
-        public override long edl() => 88200;
+        public override long GetLength() => 88200;
 
-        public override WaveFormat edm() => new WaveFormat(FormatTag.Pcm, 44100, 2, 16);
+        public override WaveFormat GetWaveFormat() => new WaveFormat(FormatTag.Pcm, 44100, 2, 16);
     }
 
     private static byte[] Bytes<T>(T[] values, Func<T, byte[]> convert) => values.SelectMany(convert).ToArray();

@@ -98,13 +98,13 @@ public class JsonTests
         date.Add(argument);
         t.Inner.Add(new ElementNode("d", date));
 
-        Assert.Equal(string.Empty, t.Root.lpf());
-        Assert.Equal("a", t.PropA.lpf());
-        Assert.Equal("a", t.A.lpf());
-        Assert.Equal("a.b[0]", t.One.lpf());
-        Assert.Equal("a.b[1].c", t.Two.lpf());
-        Assert.Equal("a.b[1].d[0]", argument.lpf());
-        Assert.Equal("c", t.Three.lpf());
+        Assert.Equal(string.Empty, t.Root.GetPath());
+        Assert.Equal("a", t.PropA.GetPath());
+        Assert.Equal("a", t.A.GetPath());
+        Assert.Equal("a.b[0]", t.One.GetPath());
+        Assert.Equal("a.b[1].c", t.Two.GetPath());
+        Assert.Equal("a.b[1].d[0]", argument.GetPath());
+        Assert.Equal("c", t.Three.GetPath());
     }
 
     [Fact]

@@ -87,7 +87,7 @@ public class MidiEventTests
 		Assert.Equal(144, events[6].GetAbsoluteTime());
 		Assert.IsType<SysexEvent>(events[7]);
 		VersionInfoChunk version = Assert.IsType<VersionInfoChunk>(events[9]);
-		Assert.Equal(ChunkKind.VersionInfo, version.itf());
+		Assert.Equal(ChunkKind.VersionInfo, version.GetKind());
 		Assert.False(MidiEvent.IsEndOfTrack(version));
 		Assert.True(MidiEvent.IsEndOfTrack(events[10]));
 
