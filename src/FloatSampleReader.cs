@@ -1,3 +1,5 @@
+using NAudio.Wave;
+
 namespace 破解会让电脑无限重启;
 
 internal sealed class FloatSampleReader : SampleProvider
@@ -12,18 +14,18 @@ internal sealed class FloatSampleReader : SampleProvider
 
 	public bool IsMonoFloat(WaveFormat format)
 	{
-		if (format.GetEncoding() != FormatTag.IeeeFloat)
+		if (format.Encoding != WaveFormatEncoding.IeeeFloat)
 		{
 			return false;
 		}
-		return format.GetChannels() == 1;
+		return format.Channels == 1;
 	}
 
 	/// <summary>
 	/// Reads one float per channel. samplesAvailable is what the read actually returned, so a short
 	/// read leaves fewer samples.
 	/// </summary>
-	public void Fill(SourceStream2 wave, int numberOfChannels)
+	public void Fill(IWaveProvider wave, int numberOfChannels)
 	{
 		int num = numberOfChannels * 4;
 		buffer = ArrayUtil.EnsureCapacity(buffer, num);

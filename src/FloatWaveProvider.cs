@@ -1,4 +1,5 @@
 using System;
+using NAudio.Wave;
 
 namespace 破解会让电脑无限重启;
 
@@ -6,13 +7,13 @@ namespace 破解会让电脑无限重启;
 /// Presents a float sample provider as a byte stream. The provider must deliver IEEE float, or
 /// construction throws.
 /// </summary>
-internal sealed class FloatWaveProvider : SourceStream2
+internal sealed class FloatWaveProvider : IWaveProvider
 {
-	private readonly SampleProvider2 sampleProvider;
+	private readonly ISampleProvider sampleProvider;
 
-	public FloatWaveProvider(SampleProvider2 dataProvider)
+	public FloatWaveProvider(ISampleProvider dataProvider)
 	{
-		if (dataProvider.GetWaveFormat().GetEncoding() != FormatTag.IeeeFloat)
+		if (dataProvider.WaveFormat.Encoding != WaveFormatEncoding.IeeeFloat)
 		{
 			throw new ArgumentException(StringDecryptor.GetString(217908592));
 		}
@@ -23,14 +24,16 @@ internal sealed class FloatWaveProvider : SourceStream2
 	{
 		// Byte counts and offsets become float counts at 4 bytes each, and the result goes back to
 		// bytes. A remainder below 4 bytes is dropped.
-		int num = count / 4;
+		int sampleCount = count / 4;
 		SampleBuffer sampleBuffer = new SampleBuffer(buffer);
-		return sampleProvider.ReadSamples(sampleBuffer.GetFloatBuffer(), offset / 4, num) * 4;
+		return sampleProvider.Read(sampleBuffer.GetFloatBuffer(), offset / 4, sampleCount) * 4;
 	}
 
-	[System.Runtime.CompilerServices.SpecialName]
-	public WaveFormat GetWaveFormat()
+	public WaveFormat WaveFormat
 	{
-		return sampleProvider.GetWaveFormat();
+		get
+		{
+			return sampleProvider.WaveFormat;
+		}
 	}
 }

@@ -12,6 +12,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using NAudio.Wave;
 namespace 破解会让电脑无限重启
 {
     internal static class StringDecryptor
@@ -733,11 +734,11 @@ namespace 破解会让电脑无限重启
 
 	internal static class AudioDurationExtensions
 	{
-		public static TimeSpan GetDuration(this AudioStream stream)
+		public static TimeSpan GetDuration(this WaveStream stream)
 		{
-			long length = stream.GetLength();
-			int channels = stream.GetWaveFormat().GetChannels();
-			return TimeSpan.FromMilliseconds(length / (channels * stream.GetWaveFormat().GetBitsPerSample() / 8) * 1000d / stream.GetWaveFormat().GetSampleRate());
+			long length = stream.Length;
+			int channels = stream.WaveFormat.Channels;
+			return TimeSpan.FromMilliseconds(length / (channels * stream.WaveFormat.BitsPerSample / 8) * 1000d / stream.WaveFormat.SampleRate);
 		}
 	}
 
@@ -777,7 +778,7 @@ namespace 破解会让电脑无限重启
 
 		private readonly byte[] buffer;
 
-		private readonly SourceStream2 source;
+		private readonly IWaveProvider source;
 
 		private readonly object syncRoot;
 
@@ -789,7 +790,7 @@ namespace 破解会让电脑无限重启
 
 		private GCHandle selfHandle;
 
-		public PinnedAudioBuffer(IntPtr device, int length, SourceStream2 source, object syncRoot)
+		public PinnedAudioBuffer(IntPtr device, int length, IWaveProvider source, object syncRoot)
 		{
 			bufferLength = length;
 			buffer = new byte[length];
@@ -842,7 +843,7 @@ namespace 破解会让电脑无限重启
 
 		public bool ReadNext()
 		{
-			SourceStream2 stream = source;
+			IWaveProvider stream = source;
 			int read;
 			lock (stream)
 			{

@@ -1,5 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
+using NAudio.Wave;
 
 namespace 破解会让电脑无限重启;
 
@@ -8,9 +8,9 @@ namespace 破解会让电脑无限重启;
 /// up to readLimitSamples copied from the source, then trailing silence. The phase runs from 0
 /// (still configurable) through 1 to 4; at 5 every Read returns 0.
 /// </summary>
-internal sealed class PaddedSampleProvider : SampleProvider2
+internal sealed class PaddedSampleProvider : ISampleProvider
 {
-    private readonly SampleProvider2 source;
+    private readonly ISampleProvider source;
 
     private int phase;
 
@@ -24,7 +24,7 @@ internal sealed class PaddedSampleProvider : SampleProvider2
 
     private int trailingSamples;
 
-    public PaddedSampleProvider(SampleProvider2 source)
+    public PaddedSampleProvider(ISampleProvider source)
     {
         this.source = source;
     }
@@ -37,15 +37,15 @@ internal sealed class PaddedSampleProvider : SampleProvider2
     private int ToSamples(TimeSpan duration)
     {
         double totalSeconds = duration.TotalSeconds;
-        int frames = (int)(totalSeconds * GetWaveFormat().GetSampleRate());
-        return frames * GetWaveFormat().GetChannels();
+        int frames = (int)(totalSeconds * WaveFormat.SampleRate);
+        return frames * WaveFormat.Channels;
     }
 
     private TimeSpan ToDuration(int samples)
     {
         // Integer division drops any partial frame before converting to seconds.
-        double frames = samples / GetWaveFormat().GetChannels();
-        return TimeSpan.FromSeconds(frames / GetWaveFormat().GetSampleRate());
+        double frames = samples / WaveFormat.Channels;
+        return TimeSpan.FromSeconds(frames / WaveFormat.SampleRate);
     }
 
     public int GetLeadingSamples()
@@ -62,7 +62,7 @@ internal sealed class PaddedSampleProvider : SampleProvider2
         }
 
         // Counts must be whole frames, that is, a multiple of the channel count.
-        if (samples % GetWaveFormat().GetChannels() != 0)
+        if (samples % WaveFormat.Channels != 0)
         {
             throw new ArgumentException(StringDecryptor.GetString(217914136));
         }
@@ -92,7 +92,7 @@ internal sealed class PaddedSampleProvider : SampleProvider2
             throw new InvalidOperationException(StringDecryptor.GetString(217914201));
         }
 
-        if (samples % GetWaveFormat().GetChannels() != 0)
+        if (samples % WaveFormat.Channels != 0)
         {
             throw new ArgumentException(StringDecryptor.GetString(217914278));
         }
@@ -122,7 +122,7 @@ internal sealed class PaddedSampleProvider : SampleProvider2
             throw new InvalidOperationException(StringDecryptor.GetString(217914342));
         }
 
-        if (samples % GetWaveFormat().GetChannels() != 0)
+        if (samples % WaveFormat.Channels != 0)
         {
             throw new ArgumentException(StringDecryptor.GetString(217913911));
         }
@@ -152,7 +152,7 @@ internal sealed class PaddedSampleProvider : SampleProvider2
             throw new InvalidOperationException(StringDecryptor.GetString(217913979));
         }
 
-        if (samples % GetWaveFormat().GetChannels() != 0)
+        if (samples % WaveFormat.Channels != 0)
         {
             throw new ArgumentException(StringDecryptor.GetString(217913929));
         }
@@ -170,13 +170,15 @@ internal sealed class PaddedSampleProvider : SampleProvider2
         trailingSamples = ToSamples(value);
     }
 
-    [SpecialName]
-    public WaveFormat GetWaveFormat()
+    public WaveFormat WaveFormat
     {
-        return source.GetWaveFormat();
+        get
+        {
+            return source.WaveFormat;
+        }
     }
 
-    public int ReadSamples(float[] buffer, int offset, int count)
+    public int Read(float[] buffer, int offset, int count)
     {
         int samplesWritten = 0;
         // The first Read moves past phase 0, which locks the count setters.
@@ -209,12 +211,12 @@ internal sealed class PaddedSampleProvider : SampleProvider2
                 // The scratch buffer holds one second of audio (rate × channels), so the skip runs
                 // in chunks no larger than that. The whole skip happens inside a single Read. A
                 // source that runs dry ends the skip early.
-                float[] discard = new float[GetWaveFormat().GetSampleRate() * GetWaveFormat().GetChannels()];
+                float[] discard = new float[WaveFormat.SampleRate * WaveFormat.Channels];
                 int skipped = 0;
                 while (skipped < GetDataSamples())
                 {
                     int toSkip = Math.Min(GetDataSamples() - skipped, discard.Length);
-                    int read = source.ReadSamples(discard, 0, toSkip);
+                    int read = source.Read(discard, 0, toSkip);
                     if (read == 0)
                     {
                         break;
@@ -237,7 +239,7 @@ internal sealed class PaddedSampleProvider : SampleProvider2
                 toRead = Math.Min(toRead, readLimitSamples - position);
             }
 
-            int read = source.ReadSamples(buffer, offset + samplesWritten, toRead);
+            int read = source.Read(buffer, offset + samplesWritten, toRead);
             position += read;
             samplesWritten += read;
             // A short read means the source is exhausted, so padding starts straight away.

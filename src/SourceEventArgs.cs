@@ -1,17 +1,18 @@
 using System;
+using NAudio.Wave;
 
 namespace 破解会让电脑无限重启;
 
 internal sealed class SourceEventArgs : EventArgs
 {
-    private readonly SampleProvider2 source;
+    private readonly ISampleProvider source;
 
-    public SourceEventArgs(SampleProvider2 source)
+    public SourceEventArgs(ISampleProvider source)
     {
         this.source = source;
     }
 
-    public SampleProvider2 GetSource()
+    public ISampleProvider GetSource()
     {
         return source;
     }

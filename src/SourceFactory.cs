@@ -1,4 +1,5 @@
 using System;
+using NAudio.Wave;
 
 namespace 破解会让电脑无限重启;
 
@@ -7,37 +8,40 @@ internal static class SourceFactory
     /// <summary>
     /// 32-bit IEEE float and 16-bit PCM streams are supported; any other format throws.
     /// </summary>
-    public static SampleProvider2 Create(SourceStream2 stream)
+    public static ISampleProvider Create(IWaveProvider stream)
     {
-        WaveFormat format = stream.GetWaveFormat();
-        if (format.GetEncoding() == FormatTag.IeeeFloat && format.GetBitsPerSample() == 32)
+        WaveFormat format = stream.WaveFormat;
+        if (format.Encoding == WaveFormatEncoding.IeeeFloat && format.BitsPerSample == 32)
         {
             return new FloatSource(stream);
         }
-        if (format.GetEncoding() == FormatTag.Pcm && format.GetBitsPerSample() == 16)
+        if (format.Encoding == WaveFormatEncoding.Pcm && format.BitsPerSample == 16)
         {
             return new Pcm16Source(stream);
         }
         throw new NotSupportedException();
     }
 
-    private sealed class FloatSource : SampleProvider2
+    private sealed class FloatSource : ISampleProvider
     {
-        private readonly SourceStream2 source;
+        private readonly IWaveProvider source;
 
         private byte[] buffer;
 
-        public FloatSource(SourceStream2 source)
+        public FloatSource(IWaveProvider source)
         {
             this.source = source;
         }
 
-        public WaveFormat GetWaveFormat()
+        public WaveFormat WaveFormat
         {
-            return source.GetWaveFormat();
+            get
+            {
+                return source.WaveFormat;
+            }
         }
 
-        public int ReadSamples(float[] samples, int offset, int count)
+        public int Read(float[] samples, int offset, int count)
         {
             int bytesNeeded = count * 4;
             buffer = ArrayUtil.EnsureCapacity(buffer, bytesNeeded);
@@ -51,27 +55,30 @@ internal static class SourceFactory
     /// <summary>
     /// Each little-endian 16-bit sample is divided by 32768, so the result lies in [-1, 1).
     /// </summary>
-    private sealed class Pcm16Source : SampleProvider2
+    private sealed class Pcm16Source : ISampleProvider
     {
-        private readonly SourceStream2 source;
+        private readonly IWaveProvider source;
 
         private readonly WaveFormat waveFormat;
 
         private byte[] buffer;
 
-        public Pcm16Source(SourceStream2 source)
+        public Pcm16Source(IWaveProvider source)
         {
             this.source = source;
-            WaveFormat format = source.GetWaveFormat();
-            waveFormat = new WaveFormat(FormatTag.IeeeFloat, format.GetSampleRate(), format.GetChannels(), 32);
+            WaveFormat format = source.WaveFormat;
+            waveFormat = WaveFormat.CreateIeeeFloatWaveFormat(format.SampleRate, format.Channels);
         }
 
-        public WaveFormat GetWaveFormat()
+        public WaveFormat WaveFormat
         {
-            return waveFormat;
+            get
+            {
+                return waveFormat;
+            }
         }
 
-        public int ReadSamples(float[] samples, int offset, int count)
+        public int Read(float[] samples, int offset, int count)
         {
             int bytesNeeded = count * 2;
             buffer = ArrayUtil.EnsureCapacity(buffer, bytesNeeded);

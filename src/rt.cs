@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using NAudio.Wave;
 using 破解会让电脑无限重启;
 
-internal sealed class SampleMixer : SampleProvider2
+internal sealed class SampleMixer : ISampleProvider
 {
-    private readonly List<SampleProvider2> sources;
+    private readonly List<ISampleProvider> sources;
 
     private float[] buffer;
 
@@ -21,11 +22,11 @@ internal sealed class SampleMixer : SampleProvider2
     /// </summary>
     public SampleMixer(WaveFormat format)
     {
-        if (format.GetEncoding() != FormatTag.IeeeFloat)
+        if (format.Encoding != WaveFormatEncoding.IeeeFloat)
         {
             throw new ArgumentException(StringDecryptor.GetString(217913407));
         }
-        sources = new List<SampleProvider2>();
+        sources = new List<ISampleProvider>();
         SetWaveFormat(format);
     }
 
@@ -33,10 +34,10 @@ internal sealed class SampleMixer : SampleProvider2
     /// The format comes from the first provider, and every later one must match its rate and
     /// channel count. An empty sequence is rejected.
     /// </summary>
-    public SampleMixer(IEnumerable<SampleProvider2> providers)
+    public SampleMixer(IEnumerable<ISampleProvider> providers)
     {
-        sources = new List<SampleProvider2>();
-        foreach (SampleProvider2 provider in providers)
+        sources = new List<ISampleProvider>();
+        foreach (ISampleProvider provider in providers)
         {
             AddSource(provider);
         }
@@ -46,7 +47,7 @@ internal sealed class SampleMixer : SampleProvider2
         }
     }
 
-    public IEnumerable<SampleProvider2> GetSources()
+    public IEnumerable<ISampleProvider> GetSources()
     {
         return sources;
     }
@@ -61,7 +62,7 @@ internal sealed class SampleMixer : SampleProvider2
         enabled = value;
     }
 
-    public void AddSource(SourceStream2 stream)
+    public void AddSource(IWaveProvider stream)
     {
         AddSource(SourceFactory.Create(stream));
     }
@@ -70,13 +71,13 @@ internal sealed class SampleMixer : SampleProvider2
     /// At most 1024 sources are held. The first source added to a mixer that has no format sets
     /// that format.
     /// </summary>
-    public void AddSource(SampleProvider2 source)
+    public void AddSource(ISampleProvider source)
     {
-        if (GetWaveFormat() == null)
+        if (WaveFormat == null)
         {
-            SetWaveFormat(source.GetWaveFormat());
+            SetWaveFormat(source.WaveFormat);
         }
-        else if (GetWaveFormat().GetSampleRate() != source.GetWaveFormat().GetSampleRate() || GetWaveFormat().GetChannels() != source.GetWaveFormat().GetChannels())
+        else if (WaveFormat.SampleRate != source.WaveFormat.SampleRate || WaveFormat.Channels != source.WaveFormat.Channels)
         {
             throw new ArgumentException(StringDecryptor.GetString(217913534));
         }
@@ -120,7 +121,7 @@ internal sealed class SampleMixer : SampleProvider2
         while (current != previous);
     }
 
-    public void RemoveSource(SampleProvider2 source)
+    public void RemoveSource(ISampleProvider source)
     {
         lock (sources)
         {
@@ -136,9 +137,12 @@ internal sealed class SampleMixer : SampleProvider2
         }
     }
 
-    public WaveFormat GetWaveFormat()
+    public WaveFormat WaveFormat
     {
-        return waveFormat;
+        get
+        {
+            return waveFormat;
+        }
     }
 
     private void SetWaveFormat(WaveFormat format)
@@ -150,7 +154,7 @@ internal sealed class SampleMixer : SampleProvider2
     /// Sources are visited from last to first so that RemoveAt on an exhausted source never shifts
     /// an entry that has not been read yet in this pass.
     /// </summary>
-    public int ReadSamples(float[] samples, int offset, int count)
+    public int Read(float[] samples, int offset, int count)
     {
         int outputSamples = 0;
         buffer = ArrayUtil.EnsureCapacity(buffer, count);
@@ -158,8 +162,8 @@ internal sealed class SampleMixer : SampleProvider2
         {
             for (int index = sources.Count - 1; index >= 0; index--)
             {
-                SampleProvider2 source = sources[index];
-                int samplesRead = source.ReadSamples(buffer, 0, count);
+                ISampleProvider source = sources[index];
+                int samplesRead = source.Read(buffer, 0, count);
                 int outIndex = offset;
                 // The first source to reach a given position overwrites the caller's stale data,
                 // and later sources add onto it. For example, if one source returns 100 of 256
@@ -216,18 +220,18 @@ internal sealed class Pcm24Reader : SampleProvider
 
     public bool IsStereo24BitPcm(WaveFormat format)
     {
-        if (format.GetEncoding() != FormatTag.Pcm || format.GetBitsPerSample() != 24)
+        if (format.Encoding != WaveFormatEncoding.Pcm || format.BitsPerSample != 24)
         {
             return false;
         }
-        return format.GetChannels() == 2;
+        return format.Channels == 2;
     }
 
     /// <summary>
     /// Each frame is 6 bytes: two channels of 3 bytes each. The stream may return fewer bytes than
     /// requested, and only the bytes returned are read back.
     /// </summary>
-    public void LoadBlock(SourceStream2 stream, int frames)
+    public void LoadBlock(IWaveProvider stream, int frames)
     {
         int bytesNeeded = frames * 6;
         buffer = ArrayUtil.EnsureCapacity(buffer, bytesNeeded);

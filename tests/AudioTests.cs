@@ -1,15 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NAudio.Wave;
 using Xunit;
 
 namespace 破解会让电脑无限重启;
 
 public class AudioTests
 {
-    private static readonly WaveFormat MonoFloat = new WaveFormat(FormatTag.IeeeFloat, 8000, 1, 32);
+    private static readonly WaveFormat MonoFloat = WaveFormat.CreateIeeeFloatWaveFormat(8000, 1);
 
-    private sealed class ArraySource : SampleProvider2
+    private sealed class ArraySource : ISampleProvider
     {
         private readonly float[] data;
         private readonly WaveFormat format;
@@ -21,9 +22,9 @@ public class AudioTests
             this.data = data;
         }
 
-        public WaveFormat GetWaveFormat() => format;
+        public WaveFormat WaveFormat => format;
 
-        public int ReadSamples(float[] buffer, int offset, int count)
+        public int Read(float[] buffer, int offset, int count)
         {
             int n = Math.Min(count, data.Length - position);
             for (int i = 0; i < n; i++)
@@ -34,7 +35,7 @@ public class AudioTests
         }
     }
 
-    private sealed class ByteSource : SourceStream2
+    private sealed class ByteSource : IWaveProvider
     {
         private readonly byte[] data;
         private readonly WaveFormat format;
@@ -46,7 +47,7 @@ public class AudioTests
             this.data = data;
         }
 
-        public WaveFormat GetWaveFormat() => format;
+        public WaveFormat WaveFormat => format;
 
         public int Read(byte[] buffer, int offset, int count)
         {
@@ -57,13 +58,6 @@ public class AudioTests
         }
     }
 
-    private sealed class FixedStream : AudioStream
-    {
-        public override long GetLength() => 88200;
-
-        public override WaveFormat GetWaveFormat() => new WaveFormat(FormatTag.Pcm, 44100, 2, 16);
-    }
-
     private static byte[] Bytes<T>(T[] values, Func<T, byte[]> convert) => values.SelectMany(convert).ToArray();
 
     [Fact]
@@ -71,24 +65,24 @@ public class AudioTests
     {
         var longer = new ArraySource(MonoFloat, 1, 2, 3, 4, 5, 6);
         var shorter = new ArraySource(MonoFloat, 10, 20);
-        var mixer = new SampleMixer(new SampleProvider2[] { longer, shorter });
-        var exhausted = new List<SampleProvider2>();
+        var mixer = new SampleMixer(new ISampleProvider[] { longer, shorter });
+        var exhausted = new List<ISampleProvider>();
         mixer.AddExhaustedHandler((sender, e) => exhausted.Add(e.GetSource()));
         float[] output = { 9, 9, 9, 9 };
 
-        Assert.Equal(4, mixer.ReadSamples(output, 0, 4));
+        Assert.Equal(4, mixer.Read(output, 0, 4));
         Assert.Equal(new float[] { 11, 22, 3, 4 }, output);
-        Assert.Equal(new SampleProvider2[] { shorter }, exhausted);
+        Assert.Equal(new ISampleProvider[] { shorter }, exhausted);
 
-        Assert.Equal(2, mixer.ReadSamples(output, 0, 4));
+        Assert.Equal(2, mixer.Read(output, 0, 4));
         Assert.Equal(new float[] { 5, 6 }, output.Take(2));
-        Assert.Equal(new SampleProvider2[] { shorter, longer }, exhausted);
+        Assert.Equal(new ISampleProvider[] { shorter, longer }, exhausted);
         Assert.Empty(mixer.GetSources());
-        Assert.Equal(0, mixer.ReadSamples(output, 0, 4));
+        Assert.Equal(0, mixer.Read(output, 0, 4));
 
         mixer.SetEnabled(true);
         output = new float[] { 9, 9, 9, 9, 9 };
-        Assert.Equal(3, mixer.ReadSamples(output, 1, 3));
+        Assert.Equal(3, mixer.Read(output, 1, 3));
         Assert.Equal(new float[] { 9, 0, 0, 0, 9 }, output);
     }
 
@@ -96,22 +90,22 @@ public class AudioTests
     public void MixerReadsPcm16AndFloatByteStreams()
     {
         var mixer = new SampleMixer(MonoFloat);
-        mixer.AddSource(new ByteSource(new WaveFormat(FormatTag.Pcm, 8000, 1, 16), Bytes(new short[] { 16384, -32768 }, BitConverter.GetBytes)));
+        mixer.AddSource(new ByteSource(new WaveFormat(8000, 16, 1), Bytes(new short[] { 16384, -32768 }, BitConverter.GetBytes)));
         mixer.AddSource(new ByteSource(MonoFloat, Bytes(new[] { 0.25f, 0.25f }, BitConverter.GetBytes)));
         float[] output = new float[2];
 
-        Assert.Equal(2, mixer.ReadSamples(output, 0, 2));
+        Assert.Equal(2, mixer.Read(output, 0, 2));
         Assert.Equal(new[] { 0.75f, -0.75f }, output);
     }
 
     [Fact]
     public void MixerRejectsMismatchedFormatsAndTooManySources()
     {
-        Assert.ThrowsAny<Exception>(() => new SampleMixer(new WaveFormat(FormatTag.Pcm, 8000, 1, 16)));
-        Assert.ThrowsAny<Exception>(() => new SampleMixer(new SampleProvider2[0]));
+        Assert.ThrowsAny<Exception>(() => new SampleMixer(new WaveFormat(8000, 16, 1)));
+        Assert.ThrowsAny<Exception>(() => new SampleMixer(new ISampleProvider[0]));
         var mixer = new SampleMixer(MonoFloat);
-        Assert.ThrowsAny<Exception>(() => mixer.AddSource(new ArraySource(new WaveFormat(FormatTag.IeeeFloat, 44100, 1, 32))));
-        Assert.ThrowsAny<Exception>(() => mixer.AddSource(new ArraySource(new WaveFormat(FormatTag.IeeeFloat, 8000, 2, 32))));
+        Assert.ThrowsAny<Exception>(() => mixer.AddSource(new ArraySource(WaveFormat.CreateIeeeFloatWaveFormat(44100, 1))));
+        Assert.ThrowsAny<Exception>(() => mixer.AddSource(new ArraySource(WaveFormat.CreateIeeeFloatWaveFormat(8000, 2))));
         Assert.Empty(mixer.GetSources());
 
         mixer.ClearSources();
@@ -133,26 +127,26 @@ public class AudioTests
         padded.SetTrailingSamples(2);
         float[] output = { 9, 9, 9 };
 
-        Assert.Equal(3, padded.ReadSamples(output, 0, 3));
+        Assert.Equal(3, padded.Read(output, 0, 3));
         Assert.Equal(new float[] { 0, 0, 4 }, output);
-        Assert.Equal(3, padded.ReadSamples(output, 0, 3));
+        Assert.Equal(3, padded.Read(output, 0, 3));
         Assert.Equal(new float[] { 5, 6, 7 }, output);
         output = new float[] { 9, 9, 9 };
-        Assert.Equal(2, padded.ReadSamples(output, 0, 3));
+        Assert.Equal(2, padded.Read(output, 0, 3));
         Assert.Equal(new float[] { 0, 0, 9 }, output);
-        Assert.Equal(0, padded.ReadSamples(output, 0, 3));
+        Assert.Equal(0, padded.Read(output, 0, 3));
     }
 
     [Fact]
     public void PaddedSettersNeedWholeFramesAndLockAfterFirstRead()
     {
-        var padded = new PaddedSampleProvider(new ArraySource(new WaveFormat(FormatTag.IeeeFloat, 8000, 2, 32), 1, 2));
+        var padded = new PaddedSampleProvider(new ArraySource(WaveFormat.CreateIeeeFloatWaveFormat(8000, 2), 1, 2));
         Assert.ThrowsAny<Exception>(() => padded.SetLeadingSamples(3));
         Assert.ThrowsAny<Exception>(() => padded.SetDataSamples(1));
         Assert.ThrowsAny<Exception>(() => padded.SetReadLimitSamples(5));
         Assert.ThrowsAny<Exception>(() => padded.SetTrailingSamples(7));
 
-        padded.ReadSamples(new float[2], 0, 2);
+        padded.Read(new float[2], 0, 2);
         Assert.ThrowsAny<Exception>(() => padded.SetLeadingSamples(2));
         Assert.ThrowsAny<Exception>(() => padded.SetDataSamples(2));
         Assert.ThrowsAny<Exception>(() => padded.SetReadLimitSamples(2));
@@ -167,7 +161,7 @@ public class AudioTests
 
         Assert.Equal(8, provider.Read(buffer, 0, 10));
         Assert.Equal(Bytes(new[] { 0.5f, -1f }, BitConverter.GetBytes), buffer.Take(8));
-        Assert.ThrowsAny<Exception>(() => new FloatWaveProvider(new ArraySource(new WaveFormat(FormatTag.Pcm, 8000, 1, 16))));
+        Assert.ThrowsAny<Exception>(() => new FloatWaveProvider(new ArraySource(new WaveFormat(8000, 16, 1))));
     }
 
     [Fact]
@@ -175,7 +169,7 @@ public class AudioTests
     {
         var reader = new FloatSampleReader();
         Assert.True(reader.IsMonoFloat(MonoFloat));
-        Assert.False(reader.IsMonoFloat(new WaveFormat(FormatTag.IeeeFloat, 8000, 2, 32)));
+        Assert.False(reader.IsMonoFloat(WaveFormat.CreateIeeeFloatWaveFormat(8000, 2)));
 
         reader.Fill(new ByteSource(MonoFloat, Bytes(new[] { 0.5f, -0.25f }, BitConverter.GetBytes)), 3);
         Assert.True(reader.TryReadMonoAsStereo(out float left, out float right));
@@ -190,9 +184,9 @@ public class AudioTests
     public void Pcm24ReaderDecodesStereoFramesUntilBytesRunOut()
     {
         var reader = new Pcm24Reader();
-        var format = new WaveFormat(FormatTag.Pcm, 8000, 2, 24);
+        var format = new WaveFormat(8000, 24, 2);
         Assert.True(reader.IsStereo24BitPcm(format));
-        Assert.False(reader.IsStereo24BitPcm(new WaveFormat(FormatTag.Pcm, 8000, 2, 16)));
+        Assert.False(reader.IsStereo24BitPcm(new WaveFormat(8000, 16, 2)));
 
         var stream = new ByteSource(format, new byte[] { 0, 0, 0x80, 0xFF, 0xFF, 0x7F, 0, 0, 0x40, 0, 0, 0 });
         reader.LoadBlock(stream, 2);
@@ -209,7 +203,7 @@ public class AudioTests
     [Fact]
     public void DurationComesFromLengthAndFormat()
     {
-        Assert.Equal(TimeSpan.FromMilliseconds(500), new FixedStream().GetDuration());
+        Assert.Equal(TimeSpan.FromMilliseconds(500), new RawSourceWaveStream(new byte[88200], 0, 88200, new WaveFormat(44100, 16, 2)).GetDuration());
     }
 
     [Fact]
