@@ -99,21 +99,21 @@ internal abstract class FaultTrackingBase
             if (trace.GetLevelFilter() >= TraceLevel.Error && !failure.GetTraced())
             {
                 failure.SetTraced(true);
-                string message2 = GetType() == typeof(DefaultHandler) ? StringDecryptor.GetString(217954343) : StringDecryptor.GetString(217954753);
+                string traceMessage = GetType() == typeof(DefaultHandler) ? StringDecryptor.GetString(217954343) : StringDecryptor.GetString(217954753);
                 if (member != null)
                 {
-                    message2 = string.Concat(message2, StringDecryptor.GetString(217908100), member.GetUnderlyingType()?.ToString());
+                    traceMessage = string.Concat(traceMessage, StringDecryptor.GetString(217908100), member.GetUnderlyingType()?.ToString());
                 }
 
-                message2 = string.Concat(message2, StringDecryptor.GetString(217954319), ex.Message);
+                traceMessage = string.Concat(traceMessage, StringDecryptor.GetString(217954319), ex.Message);
                 // Reader position details are added only for exceptions other than
                 // SerializationException.
                 if (!(ex is SerializationException))
                 {
-                    message2 = LogFormatter.FormatMessage(reader, message, message2);
+                    traceMessage = LogFormatter.FormatMessage(reader, message, traceMessage);
                 }
 
-                trace.Trace(TraceLevel.Error, message2, ex);
+                trace.Trace(TraceLevel.Error, traceMessage, ex);
             }
         }
 

@@ -27,10 +27,10 @@ internal sealed class FloatSampleReader : SampleProvider
 	/// </summary>
 	public void Fill(IWaveProvider wave, int numberOfChannels)
 	{
-		int num = numberOfChannels * 4;
-		buffer = ArrayUtil.EnsureCapacity(buffer, num);
+		int bytesNeeded = numberOfChannels * 4;
+		buffer = ArrayUtil.EnsureCapacity(buffer, bytesNeeded);
 		sampleBuffer = new SampleBuffer(buffer);
-		samplesAvailable = wave.Read(buffer, 0, num) / 4;
+		samplesAvailable = wave.Read(buffer, 0, bytesNeeded) / 4;
 		position = 0;
 	}
 

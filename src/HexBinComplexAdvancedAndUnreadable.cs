@@ -702,8 +702,8 @@ namespace 破解会让电脑无限重启
 			{
 				handles.Add(item.GetHandle());
 			}
-			IntPtr[] array = handles.ToArray();
-			SherpaOnnxDecodeMultipleOnlineStreams(handle.Handle, array, array.Length);
+			IntPtr[] streamHandles = handles.ToArray();
+			SherpaOnnxDecodeMultipleOnlineStreams(handle.Handle, streamHandles, streamHandles.Length);
 		}
 
 		public RecognizerResult GetResult(EngineSession stream)

@@ -40,11 +40,11 @@ internal partial class MidiEvent : ICloneable
 		// channel stays at 1.
 		if ((status & 0xF0) == 240)
 		{
-			command = (MidiStatus)(byte)status;
+			command = (MidiStatus)status;
 		}
 		else
 		{
-			command = (MidiStatus)(byte)(status & 0xF0);
+			command = (MidiStatus)(status & 0xF0);
 			channel = (status & 0xF) + 1;
 		}
 		switch (command)
@@ -66,7 +66,7 @@ internal partial class MidiEvent : ICloneable
 			break;
 		}
 		case MidiStatus.ControlChange:
-			createdEvent = new ControlChangeEvent(absoluteTime, channel, (ControllerType)(byte)data1, data2);
+			createdEvent = new ControlChangeEvent(absoluteTime, channel, (ControllerType)data1, data2);
 			break;
 		case MidiStatus.PatchChange:
 			createdEvent = new PatchChangeEvent(absoluteTime, channel, data1);
@@ -117,7 +117,7 @@ internal partial class MidiEvent : ICloneable
 		}
 		else
 		{
-			command = (MidiStatus)(byte)(b & 0xF0);
+			command = (MidiStatus)(b & 0xF0);
 			channel = (b & 0xF) + 1;
 		}
 		switch (command)
@@ -260,9 +260,9 @@ internal partial class MidiEvent : ICloneable
 	{
 		if ((byte)commandCode >= 240)
 		{
-			return string.Format(StringDecryptor.GetString(217937439), absoluteTime, (object)commandCode);
+			return string.Format(StringDecryptor.GetString(217937439), absoluteTime, commandCode);
 		}
-		return string.Format(StringDecryptor.GetString(217924329), absoluteTime, (object)commandCode, (object)channel);
+		return string.Format(StringDecryptor.GetString(217924329), absoluteTime, commandCode, channel);
 	}
 
 	/// <summary>
@@ -296,26 +296,26 @@ internal partial class MidiEvent : ICloneable
 		{
 			throw new ArgumentOutOfRangeException(StringDecryptor.GetString(217926924), value, StringDecryptor.GetString(217926913));
 		}
-		int num = 0;
-		byte[] array = new byte[4];
+		int count = 0;
+		byte[] groups = new byte[4];
 		// Groups are collected least significant first, then written in reverse. Every byte but
 		// the last gets the continuation bit. Zero still writes one byte, 0x00.
 		do
 		{
-			array[num++] = (byte)(value & 0x7F);
+			groups[count++] = (byte)(value & 0x7F);
 			value >>= 7;
 		}
 		while (value > 0);
-		while (num > 0)
+		while (count > 0)
 		{
-			num--;
-			if (num > 0)
+			count--;
+			if (count > 0)
 			{
-				writer.Write((byte)(array[num] | 0x80));
+				writer.Write((byte)(groups[count] | 0x80));
 			}
 			else
 			{
-				writer.Write(array[num]);
+				writer.Write(groups[count]);
 			}
 		}
 	}
@@ -332,13 +332,13 @@ internal partial class MidiEvent : ICloneable
 		}
 		WriteVariableLength(writer, (int)(this.absoluteTime - absoluteTime));
 		absoluteTime = this.absoluteTime;
-		int num = (byte)commandCode;
+		int status = (byte)commandCode;
 		// Meta events keep their status byte unchanged. Every other status has the channel folded
 		// in.
 		if (commandCode != MidiStatus.MetaEvent)
 		{
-			num += channel - 1;
+			status += channel - 1;
 		}
-		writer.Write((byte)num);
+		writer.Write((byte)status);
 	}
 }

@@ -206,13 +206,13 @@ namespace 破解会让电脑无限重启 {
     /// Reads two Int16 values in the same order Serialize writes them, so both orders must change
     /// together.
     /// </summary>
-    internal sealed class PairSerializer : aay<ShortPair> {
+    internal sealed class PairSerializer : ElementSerializer<ShortPair> {
         public override ShortPair Deserialize(System.IO.BinaryReader reader) {
             ShortPair pair = new ShortPair();
             pair.SetFirstValue(reader.ReadInt16());
             pair.SetSecondValue(reader.ReadInt16());
-            // Deserialize also records each pair in iuc, which Serialize does not do.
-            iuc.Add(pair);
+            // Deserialize also records each pair in items, which Serialize does not do.
+            items.Add(pair);
             return pair;
         }
 
@@ -570,7 +570,7 @@ namespace 破解会让电脑无限重启 {
     /// default(ItemSequence&lt;T&gt;) has a null enumerable. It enumerates as empty and hashes to
     /// 0, and two defaults compare equal.
     /// </summary>
-    internal readonly struct ItemSequence<T> : azy<T>, System.Collections.Generic.IEnumerable<T>, System.Collections.IEnumerable, System.IEquatable<ItemSequence<T>> where T : JsonContainer {
+    internal readonly struct ItemSequence<T> : IItemSequence<T>, System.Collections.Generic.IEnumerable<T>, System.Collections.IEnumerable, System.IEquatable<ItemSequence<T>> where T : JsonContainer {
         private readonly System.Collections.Generic.IEnumerable<T> enumerable;
 
         public ItemSequence(System.Collections.Generic.IEnumerable<T> enumerable) {

@@ -432,13 +432,7 @@ internal sealed class VersionInfoChunk : BinaryValueBase
 
     public override string ToString()
     {
-        string format = StringDecryptor.GetString(217921862);
-        object[] args = new object[4];
-        args[0] = base.ToString();
-        args[1] = GetKindName();
-        args[2] = revision;
-        args[3] = flags;
-        return string.Format(format, args);
+        return string.Format(StringDecryptor.GetString(217921862), base.ToString(), GetKindName(), revision, flags);
     }
 
     public override void WriteTo(ref long position, BinaryWriter writer)

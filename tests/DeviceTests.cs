@@ -127,7 +127,7 @@ public class DeviceTests
 		serializer.Serialize(writer, second);
 		writer.Flush();
 		Assert.Equal(2 * serializer.ElementSize(), stream.Length);
-		Assert.Empty(serializer.iuc);
+		Assert.Empty(serializer.items);
 
 		stream.Position = 0;
 		BinaryReader reader = new BinaryReader(stream);
@@ -137,6 +137,6 @@ public class DeviceTests
 		Assert.Equal((short)300, read1.GetSecondValue());
 		Assert.Equal(short.MaxValue, read2.GetFirstValue());
 		Assert.Equal(short.MinValue, read2.GetSecondValue());
-		Assert.Equal(new[] { read1, read2 }, serializer.iuc);
+		Assert.Equal(new[] { read1, read2 }, serializer.items);
 	}
 }

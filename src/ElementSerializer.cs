@@ -3,8 +3,8 @@ using System.IO;
 
 namespace 破解会让电脑无限重启;
 
-internal abstract class aay<T> {
-    internal readonly List<T> iuc = new List<T>();
+internal abstract class ElementSerializer<T> {
+    internal readonly List<T> items = new List<T>();
 
     public abstract T Deserialize(BinaryReader reader);
 

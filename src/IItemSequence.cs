@@ -2,6 +2,6 @@ using System.Collections.Generic;
 
 namespace 破解会让电脑无限重启;
 
-internal interface azy<T> : IEnumerable<T>
+internal interface IItemSequence<T> : IEnumerable<T>
 {
 }
