@@ -1,4 +1,3 @@
-using System;
 using System.Runtime.InteropServices;
 
 namespace 破解会让电脑无限重启;
