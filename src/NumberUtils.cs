@@ -96,9 +96,9 @@ internal static class NumberUtils
 	{
 		if (hex > 9)
 		{
-			return (char)(ushort)(hex - 10 + 97);
+			return (char)(hex - 10 + 'a');
 		}
-		return (char)(ushort)(hex + 48);
+		return (char)(hex + '0');
 	}
 
 	/// <summary>
@@ -151,8 +151,8 @@ internal static class NumberUtils
 		}
 		// The tolerance scales with magnitude using double epsilon. The +10 keeps a floor near
 		// zero: for values near 0 it is about 2.2e-15. Both ends are excluded.
-		double num = (Math.Abs(a) + Math.Abs(b) + 10.0) * 2.220446049250313E-16;
-		double num2 = a - b;
-		return 0.0 - num < num2 && num > num2;
+		double tolerance = (Math.Abs(a) + Math.Abs(b) + 10.0) * 2.220446049250313E-16;
+		double difference = a - b;
+		return 0.0 - tolerance < difference && tolerance > difference;
 	}
 }

@@ -45,20 +45,19 @@ internal sealed class SpeakerEmbeddingExtractor : IDisposable
 
     public bool IsReady(EngineSession stream)
     {
-        int num = IsNativeReady(handle.Handle, stream.GetHandle());
-        return num != 0;
+        return IsNativeReady(handle.Handle, stream.GetHandle()) != 0;
     }
 
     public float[] ComputeEmbedding(EngineSession stream)
     {
         // The native embedding is copied into managed memory, Dimension() floats long, before the
         // native buffer is freed. The returned array does not depend on native memory.
-        IntPtr ptr = ComputeNativeEmbedding(handle.Handle, stream.GetHandle());
-        int num = Dimension();
-        float[] array = new float[num];
-        Marshal.Copy(ptr, array, 0, num);
-        DestroyNativeEmbedding(ptr);
-        return array;
+        IntPtr embedding = ComputeNativeEmbedding(handle.Handle, stream.GetHandle());
+        int dimension = Dimension();
+        float[] values = new float[dimension];
+        Marshal.Copy(embedding, values, 0, dimension);
+        DestroyNativeEmbedding(embedding);
+        return values;
     }
 
     public int Dimension()

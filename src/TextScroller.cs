@@ -404,7 +404,7 @@ namespace 破解会让电脑无限重启
             {
                 return 0.0;
             }
-            return (double)LongestCommonSubsequenceLength(first, second) / (double)Math.Max(first.Length, second.Length);
+            return (double)LongestCommonSubsequenceLength(first, second) / Math.Max(first.Length, second.Length);
         }
 
         private int LongestCommonSubsequenceLength(string first, string second)
