@@ -3,8 +3,7 @@ using NAudio.Wave.Asio;
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// A snapshot of what a driver reports: name, channel counts, latencies, buffer sizes
-/// (min, max, preferred, granularity), sample rate and the input and output channel infos.
+/// A snapshot of what a driver reports.
 /// </summary>
 internal struct DriverInfo
 {

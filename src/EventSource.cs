@@ -3,8 +3,7 @@ using System;
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// One serialization failure: GetError() the error, GetTraced() whether it was traced, GetHandled()
-/// whether a handler marked it handled.
+/// One serialization failure, whether it was traced, and whether a handler marked it handled.
 /// </summary>
 internal sealed class EventSource
 {

@@ -1,7 +1,7 @@
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// A constructor call such as new Date(0): Name is the name, the arguments are its children.
+/// A constructor call such as new Date(0); the arguments are its children.
 /// </summary>
 internal sealed class JsonConstructor : ContainerNode
 {

@@ -1,8 +1,8 @@
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// A node of an in-memory JSON tree. Parent is the parent and Next the next sibling; both are set
-/// when the node is added to a ContainerNode.
+/// A node of an in-memory JSON tree. Parent and Next are set when the node is added to a
+/// ContainerNode.
 /// </summary>
 internal abstract class JsonContainer : IJsonReader
 {

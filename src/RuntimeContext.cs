@@ -4,9 +4,8 @@ using System.Runtime.Serialization;
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// Serializer settings seen by FaultTrackingBase: TraceWriter the trace writer (may be null),
-/// DefaultSeverity the default severity, and the Error event raised by RaiseError for each failure
-/// not yet handled.
+/// Serializer settings seen by FaultTrackingBase. TraceWriter may be null; RaiseError raises Error
+/// for each failure not yet handled.
 /// </summary>
 internal sealed class RuntimeContext
 {

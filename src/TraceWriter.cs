@@ -4,8 +4,7 @@ using System.Diagnostics;
 namespace 破解会让电脑无限重启;
 
 /// <summary>
-/// Receives trace messages: GetLevelFilter() is the most detailed level it wants, Trace writes one
-/// message.
+/// Receives trace messages up to the most detailed level that GetLevelFilter() gives.
 /// </summary>
 internal interface TraceWriter
 {
