@@ -77,9 +77,8 @@ internal sealed class PinnedAudioBuffer : IDisposable
 
 	public bool ReadNext()
 	{
-		IWaveProvider stream = source;
 		int read;
-		lock (stream)
+		lock (source)
 		{
 			read = source.Read(buffer, 0, buffer.Length);
 		}
@@ -107,13 +106,12 @@ internal sealed class PinnedAudioBuffer : IDisposable
 
 	private void Submit()
 	{
-		object lockObject = syncRoot;
 		NativeResult result;
-		lock (lockObject)
+		lock (syncRoot)
 		{
 			result = NativeMethods.waveOutWrite(device, nativeBuffer, Marshal.SizeOf(nativeBuffer));
 		}
-		if (result != 0)
+		if (result != NativeResult.Success)
 		{
 			throw new NativeException(result, StringDecryptor.GetString(217910756));
 		}
