@@ -4,7 +4,7 @@ internal sealed class NamedEntry {
     internal ushort code;
     internal ushort revision;
     private string name;
-    private amk[] entries;
+    private NamedEntryItem[] entries;
 
     public string GetName() {
         return name;
@@ -14,11 +14,11 @@ internal sealed class NamedEntry {
         name = value;
     }
 
-    public amk[] GetEntries() {
+    public NamedEntryItem[] GetEntries() {
         return entries;
     }
 
-    public void SetEntries(amk[] value) {
+    public void SetEntries(NamedEntryItem[] value) {
         entries = value;
     }
 

@@ -307,13 +307,13 @@ internal static class StringDecryptor
                     publicKeyToken = GetPublicKeyToken(assemblyName);
                     seedValue = initialSeed;
                     initialSeed = 0;
-                    long integrity = IntegrityCheck.fdp();
+                    long integrity = IntegrityCheck.Compute();
                     seedValue ^= (int)(uint)integrity;
                     seedValue ^= (-612184244 ^ key1) - key2;
                     seedValue ^= (-1902642541 - key1) ^ key2;
                     int mix = seedValue ^ (key1 + -146273061 + key2);
                     int step = -456552797 - key1 - key2;
-                    ISequenceEnumerator<int> sequence = ((ISequence<int>)new art.SequenceSource((-319131056 ^ key1) | key2) { nhq = mix }).GetEnumerator();
+                    ISequenceEnumerator<int> sequence = ((ISequence<int>)new SeedSequence.SequenceSource((-319131056 ^ key1) | key2) { Current = mix }).GetEnumerator();
                     try
                     {
                         while (sequence.MoveNext())

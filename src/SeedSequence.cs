@@ -1,6 +1,6 @@
 namespace 破解会让电脑无限重启;
 
-internal static class art
+internal static class SeedSequence
 {
     /// <summary>
     /// The sequence that StringDecryptor folds into its seed. Its values belong to the hidden
@@ -8,7 +8,7 @@ internal static class art
     /// </summary>
     internal sealed class SequenceSource : ISequence<int>, ISequenceEnumerator<int>
     {
-        public int nhq;
+        public int Current;
 
         public SequenceSource(int state)
         {
@@ -26,7 +26,7 @@ internal static class art
 
         public int GetCurrent()
         {
-            return nhq;
+            return Current;
         }
 
         public void Dispose()

@@ -1,4 +1,4 @@
 namespace 破解会让电脑无限重启;
 
-internal sealed class amk {
+internal sealed class NamedEntryItem {
 }
